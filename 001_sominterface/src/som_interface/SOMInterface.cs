@@ -1,0 +1,247 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SOM_Interface_Managed
+{
+    public class SOMInterface : IDisposable
+    {
+        private unsafe SOMIf_c* somIf;
+        private unsafe int* bmu;
+
+        public unsafe SOMInterface()
+        {
+            somIf = som.SOMIfCreate();
+            bmu = (int*) som.Allocate(4U);
+        }
+
+        ~SOMInterface()
+        {
+            Dispose(false);
+        }
+
+        private unsafe void Release()
+        {
+            if (somIf != null)
+            {
+                som.SOMIfDelete(somIf);
+                som.Free((void*)somIf);
+            }
+
+            somIf = null;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+       
+        public unsafe void Destroy()
+        {
+            if (somIf != null)
+            {
+                som.SOMIfDelete(somIf);
+                som.Free((void*)somIf);
+            }
+
+            somIf = null;
+        }
+        
+        public unsafe void SetInitParams(int xDim, int yDim, int topology, int neigh, string initFile, uint randSeed, int initType, int prepMethod)
+        {
+            sbyte* sc_param5;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(initFile);
+            sc_param5 = (sbyte*)tmp2.ToPointer();
+            som.SOMIfSetInitParams(somIf, xDim, yDim, topology, neigh, sc_param5, (int)randSeed, initType, prepMethod);
+        }
+
+        public unsafe void SetTrainParams(double learnRate, int learnFunc, int neighStart, int neighStop, string trainFile, double trainLength, bool trainInEpochs)
+        {
+            sbyte* sc_param5;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(trainFile);
+            sc_param5 = (sbyte*)tmp2.ToPointer();
+            som.SOMIfSetTrainParams(somIf, learnRate, learnFunc, neighStart, neighStop, sc_param5, trainLength, trainInEpochs);
+        }
+
+        public unsafe void SetTestParams(string testFile)
+        {
+            sbyte* sc_param1;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(testFile);
+            sc_param1 = (sbyte*)tmp2.ToPointer();
+            som.SOMIfSetTestParams(somIf, sc_param1);
+        }
+
+        public unsafe int InitSOM(int step)
+        {
+            if (step < 0)
+            {
+                return (int)som.SOMIfInit(somIf, null, -1);
+            }
+            else if (som.SOMIfInit(somIf, null, step) < 0)
+            {
+                MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                return -2;
+            }
+            return 0;
+        }
+
+        public unsafe int TrainSOM(int step)
+        {
+            if (step < 0)
+            {
+                return (int)som.SOMIfTrain(somIf, -1);
+            }
+            else
+            {
+                int ret = (int)som.SOMIfTrain(somIf, step);
+                if (ret < 0)
+                {
+                    MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                    return -2;
+                }
+                return ret;
+            }
+        }
+
+        public unsafe int TestSOM(int step)
+        {
+            int ret;
+            if (step < 0)
+            {
+                ret = (int)som.SOMIfTest(somIf, -1, null);
+                if (ret < 0)
+                {
+                    MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                    return -2;
+                }
+                return ret;
+            }
+            else
+            {
+                ret = (int)som.SOMIfTest(somIf, step, bmu);
+                if (ret < 0)
+                {
+                    MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                    return -2;
+                }
+                return ret;
+            }
+        }
+
+        public unsafe int GetBMU()
+        {
+            return *bmu;
+        }
+
+        public unsafe uint GetRandomSeed()
+        {
+            return som.SOMIfGetRandomSeed(somIf);
+        }
+
+        public unsafe int GetDataDim()
+        {
+            return som.SOMIfGetNofDimensions(somIf);
+        }
+
+        public unsafe int GetNofDataVectors()
+        {
+            return som.SOMIfGetNofDataVectors(somIf);
+        }
+
+        public unsafe void SetTestIndex(int newIndex)
+        {
+            som.SOMIfSetTestIndex(somIf,newIndex);
+        }
+
+        public unsafe int GetNeuronData(int neuron, float* data)
+        {
+            som.SOMIfGetNeuronData(somIf, neuron, data);
+            return 0;
+        }
+
+        public unsafe int GetTestData(int dataIndex, float* data, bool* mask)
+        {
+            som.SOMIfGetTestData(somIf, dataIndex, data, mask);
+            return 0;
+        }
+
+        public unsafe double GetNeuronDist(int x1, int y1, int x2, int y2)
+        {
+            return som.SOMIfGetNeuronDist(somIf, x1, y1, x2, y2);
+        }
+
+        public unsafe double GetNeuronComp(int x, int y, int z)
+        {
+            double retVal = som.SOMIfGetNeuronComp(somIf, x, y, z);
+            if (System.Single.IsNaN((System.Single)retVal))
+                return 0.0f;
+            return retVal;
+        }
+
+        public unsafe double CalcQE()
+        {
+            return som.SOMIfCalcQE(somIf);
+        }
+
+        public unsafe double CalcTE()
+        {
+            return som.SOMIfCalcTE(somIf);
+        }
+
+        public unsafe int LoadDataFile(string dataFile)
+        {
+            sbyte* sc_param1;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(dataFile);
+            sc_param1 = (sbyte*)tmp2.ToPointer();
+
+            if (som.SOMIfLoadDataFile(somIf, sc_param1) != 0)
+            {
+                MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                return -2;
+            }
+            return 0;
+        }
+
+        public unsafe int LoadSOM(string somFile)
+        {
+            sbyte* sc_param1;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
+            sc_param1 = (sbyte*)tmp2.ToPointer();
+
+            if (som.SOMIfInit(somIf, sc_param1, -1) < 0)
+            {
+                MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                return -2;
+            }
+            return 0;
+        }
+
+        public unsafe int SaveSOM(string somFile)
+        {
+            sbyte* sc_param1;
+
+            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
+            sc_param1 = (sbyte*)tmp2.ToPointer();
+
+            if (som.SOMIfSave(somIf, sc_param1) != 0)
+            {
+                MsgBox.Error(new string(som.SOMIfGetErrorText()));
+                return -2;
+            }
+            return 0;
+        }
+    }
+}
