@@ -223,22 +223,22 @@ namespace SOM_Analyzer
 						if (somParams.appParams.showNeuronContextDataAsTooltip)
 							switch (visItem.type)
 							{
-								case VisType.Neighbors:
+								case VisType.Umatrix:
 									tooltip += tooltip != "" ? "\n" : "";
 									tooltip += "Median: " + vis.GetMedianNeuronDistance(neuron);
 									break;
-								case VisType.ParameterDimension:
+								case VisType.PrmLevel:
 									tooltip += tooltip != "" ? "\n" : "";
 									tooltip += "[" + (visItem.prmLevel + 1) + "] " + vis.prmLevelData[visItem.prmLevel][neuron];
 									break;
-								case VisType.BMU:
+								case VisType.BmuHistogram:
 									tooltip += tooltip != "" ? "\n" : "";
 									tooltip += "Hits: " + vis.bmuHistogram[neuron];
 									break;
 							}
 						if (somParams.appParams.showNeuronDataAsTooltip)
 						{
-							if (somParams.appParams.showNeuronContextDataAsTooltip && visItem.type == VisType.ParameterDimension)
+							if (somParams.appParams.showNeuronContextDataAsTooltip && visItem.type == VisType.PrmLevel)
 								tooltip += "\n--------";
 							for (int i = 0; i < dataDim; i++)
 							{
@@ -360,7 +360,7 @@ namespace SOM_Analyzer
 			{
 				somParams.uiParams.isPrmLevLabelEdited = false;
 				for (int i = 0, nextVal = 1; i < somParams.uiParams.visualizations.Count; i++)
-					if (((VisItem)somParams.uiParams.visualizations[i]).type == VisType.ParameterDimension)
+					if (((VisItem)somParams.uiParams.visualizations[i]).type == VisType.PrmLevel)
 						((VisItem)somParams.uiParams.visualizations[i]).name = "P" + nextVal++;
 				UpdateVisualizationsListBox();
 				DrawSOM();

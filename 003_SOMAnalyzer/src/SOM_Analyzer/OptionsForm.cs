@@ -96,13 +96,13 @@ namespace SOM_Analyzer
             //Select the corresponding level of abstraction.
             switch (abstLevel)
             {
-                case AbstractionLevel.FULLY_AUTOMATIC:
+                case AbstractionLevel.FullyAutomatic:
                     rbFullAuto.Checked = true;
                     break;
-                case AbstractionLevel.SEMI_AUTOMATIC:
+                case AbstractionLevel.SemiAutomatic:
                     rbSemiAuto.Checked = true;
                     break;
-                case AbstractionLevel.WALK_THROUGH:
+                case AbstractionLevel.Manual:
                     rbManual.Checked = true;
                     break;
                 default:
@@ -128,7 +128,7 @@ namespace SOM_Analyzer
         /// </summary>
         private void rbFullAuto_CheckedChanged(object sender, EventArgs e)
         {
-            abstLevel = AbstractionLevel.FULLY_AUTOMATIC;
+            abstLevel = AbstractionLevel.FullyAutomatic;
             cbSkipIntro.Enabled = true;
         }
 
@@ -137,7 +137,7 @@ namespace SOM_Analyzer
         /// </summary>
         private void rbSemiAuto_CheckedChanged(object sender, EventArgs e)
         {
-            abstLevel = AbstractionLevel.SEMI_AUTOMATIC;
+            abstLevel = AbstractionLevel.SemiAutomatic;
             cbSkipIntro.Enabled = true;
         }
 
@@ -146,7 +146,7 @@ namespace SOM_Analyzer
         /// </summary>
         private void rbManual_CheckedChanged(object sender, EventArgs e)
         {
-            abstLevel = AbstractionLevel.WALK_THROUGH;
+            abstLevel = AbstractionLevel.Manual;
             cbSkipIntro.Enabled = false;
         }
 

@@ -9,6 +9,8 @@ using System.ComponentModel;
 
 namespace SOM_Analyzer
 {
+    public enum TaskId {CreateSOM, InitTestingProc};
+
     public partial class ProgressForm : Form
     {
         public ProgObj progObj = new ProgObj();
@@ -131,7 +133,7 @@ namespace SOM_Analyzer
         {
             backgroundWorker.CancelAsync();
             this.Hide();
-            if(progObj._somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Expert)
+            if(progObj._somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual)
                 MessageBox.Show("Operation terminated by user.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
@@ -429,20 +431,20 @@ namespace SOM_Analyzer
                             mutatePrepMethodBinary = 3;
                         switch (mutatePrepMethod)
                         {
-                            case PrepMethod.MeanCov:
-                                mutatePrepMethod = PrepMethod.Eigen;
+                            case PrepMethod.None:
+                                mutatePrepMethod = PrepMethod.Variance;
                                 mutatePrepMethodBinary--;
                                 break;
-                            case PrepMethod.Eigen:
-                                mutatePrepMethod = PrepMethod.Random;
+                            case PrepMethod.Variance:
+                                mutatePrepMethod = PrepMethod.Range;
                                 if (p._somParams.iterParams.mutatePrepMethodOnly)
                                     mutatePrepMethodBinary--;
                                 mutatePrepMethodBinary--;
                                 break;
-                            case PrepMethod.Random:
+                            case PrepMethod.Range:
                                 if (p._somParams.iterParams.mutatePrepMethodOnly)
-                                    mutatePrepMethod = PrepMethod.Eigen;
-                                else mutatePrepMethod = PrepMethod.MeanCov;
+                                    mutatePrepMethod = PrepMethod.Variance;
+                                else mutatePrepMethod = PrepMethod.None;
                                 mutatePrepMethodBinary--;
                                 break;
                             default: break;

@@ -85,17 +85,17 @@ namespace SOM_Analyzer
 
 			// Set values for Wizard selections from parameters:
 			int wizOffset = ((_somParams.appParams.somCreationSkipIntroInWizard || 
-				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden) 
+				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual) 
 				? 0 : 1);
 			switch (_somParams.wizardParams.classificationAccuracy)
 			{
-				case Wizard_ClassificationAccuracy.ClassificationModerate:
+				case Wizard_ClassificationAccuracy.Moderate:
 					this.rbClassificationModerate.Checked = true;
 					break;
-				case Wizard_ClassificationAccuracy.ClassificationDetailed:
+				case Wizard_ClassificationAccuracy.Detailed:
 					this.rbClassificationDetailed.Checked = true;
 					break;
-				case Wizard_ClassificationAccuracy.ClassificationRough:
+				case Wizard_ClassificationAccuracy.Rough:
 					this.rbClassificationRough.Checked = true;
 					break;
 			}
@@ -110,13 +110,13 @@ namespace SOM_Analyzer
 			}
 			switch (_somParams.wizardParams.creationSpeed)
 			{
-				case Wizard_CreationSpeed.CreationSlow:
+				case Wizard_CreationSpeed.Slow:
 					this.rbCreationSlow.Checked = true;
 					break;
-				case Wizard_CreationSpeed.CreationMedium:
+				case Wizard_CreationSpeed.Medium:
 					this.rbCreationMedium.Checked = true;
 					break;
-				case Wizard_CreationSpeed.CreationFast:
+				case Wizard_CreationSpeed.Fast:
 					this.rbCreationFast.Checked = true;
 					break;
 			}
@@ -128,13 +128,13 @@ namespace SOM_Analyzer
 			{
 				switch (_somParams.appParams.somCreationAbstractionLevel)
 				{
-					case AbstractionLevel.AbstractionFullyAutomatic:
+					case AbstractionLevel.FullyAutomatic:
 						this.tabWizard.TabPages.RemoveAt(1);
 						break;
-					case AbstractionLevel.AbstractionSemiAutomatic:
+					case AbstractionLevel.SemiAutomatic:
 						this.tabWizard.TabPages.RemoveAt(0);
 						break;
-					case AbstractionLevel.AbstractionSOMHidden:
+					case AbstractionLevel.Manual:
 						this.tabWizard.TabPages.RemoveAt(0);
 						this.tabWizard.TabPages.RemoveAt(0);
 						break;
@@ -147,11 +147,11 @@ namespace SOM_Analyzer
 			}
 			switch (_somParams.appParams.somCreationAbstractionLevel)
 			{
-				case AbstractionLevel.AbstractionFullyAutomatic:
+				case AbstractionLevel.FullyAutomatic:
 					this.tabWizard.TabPages.RemoveAt(wizOffset+1);
 					this.tabWizard.TabPages.RemoveAt(wizOffset+1);
 					break;
-				case AbstractionLevel.AbstractionSOMHidden:
+				case AbstractionLevel.Manual:
 					this.tabWizard.TabPages.RemoveAt(wizOffset);
 					this.tabWizard.TabPages.RemoveAt(wizOffset+2);
 					this.tabWizard.TabPages.RemoveAt(wizOffset+2);
@@ -163,7 +163,7 @@ namespace SOM_Analyzer
 			}
 
 			// Hide original window in certain circumstances
-			if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+			if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 			{
 				ShowWizard(mapPhase);
 			}
@@ -177,7 +177,7 @@ namespace SOM_Analyzer
 		public void ShowWizard(int mapPhase)
 		{
 			int wizOffset = ((_somParams.appParams.somCreationSkipIntroInWizard || 
-				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden || 
+				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual || 
 				mapPhase < 0) ? 0 : 1);
 			if (mapPhase < 0)
 			{
@@ -192,7 +192,7 @@ namespace SOM_Analyzer
 			allowTabPageChange = true;
 			switch (_somParams.appParams.somCreationAbstractionLevel)
 			{
-				case AbstractionLevel.AbstractionFullyAutomatic:
+				case AbstractionLevel.FullyAutomatic:
 					if (mapPhase <= 2)
 					{
 						this.tabWizard.SelectedTab = this.tabWizard.TabPages[wizOffset];
@@ -202,10 +202,10 @@ namespace SOM_Analyzer
 						this.tabWizard.SelectedTab = this.tabWizard.TabPages[wizOffset+1];
 					}
 					break;
-				case AbstractionLevel.AbstractionSemiAutomatic:
+				case AbstractionLevel.SemiAutomatic:
 					this.tabWizard.SelectedTab = this.tabWizard.TabPages[wizOffset+mapPhase];
 					break;
-				case AbstractionLevel.AbstractionSOMHidden:
+				case AbstractionLevel.Manual:
 					this.tabWizard.SelectedTab = this.tabWizard.TabPages[wizOffset+mapPhase];
 					break;
 			}
@@ -220,7 +220,7 @@ namespace SOM_Analyzer
 		private void UpdateWizardButtons(int mapPhase, bool trueMapPhase)
 		{
 			int wizOffset = ((_somParams.appParams.somCreationSkipIntroInWizard || 
-				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden || 
+				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual || 
 				mapPhase < 0) ? 0 : 1);
 			bool nextActive = false;
 			if (!trueMapPhase)
@@ -237,7 +237,7 @@ namespace SOM_Analyzer
 				btBack.Enabled = true;
 			}
 
-			if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+			if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 			{
 				btNext.Text = "Close";
 				btNext.Enabled = true;
@@ -253,43 +253,43 @@ namespace SOM_Analyzer
 			}
 
 			// Next button active status
-			if (mapPhase > 0 && _somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionFullyAutomatic)
+			if (mapPhase > 0 && _somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.FullyAutomatic)
 			{
 				mapPhase = 3;
 			}
 			switch (_somParams.appParams.somCreationAbstractionLevel)
 			{
-				case AbstractionLevel.AbstractionFullyAutomatic:
+				case AbstractionLevel.FullyAutomatic:
 					if (mapPhase == 0 || mapPhase == 1 || mapPhase == 2)  // If 0 through 2 
 					{
-						if (_somParams.uiParams.accLevel > AcceptanceLevel.AcceptanceNoIteration)
+						if (_somParams.uiParams.accLevel > AcceptanceLevel.None)
 						{
 							nextActive = true;
 						}
 					}
 					break;
-				case AbstractionLevel.AbstractionSemiAutomatic:
-					if (mapPhase == 0 && _somParams.uiParams.accLevel > AcceptanceLevel.AcceptanceNoIteration)  // If 0 and some iteration is allowed...
+				case AbstractionLevel.SemiAutomatic:
+					if (mapPhase == 0 && _somParams.uiParams.accLevel > AcceptanceLevel.None)  // If 0 and some iteration is allowed...
 					{
 						nextActive = true;
 					}
-					else if (mapPhase == 1 && _somParams.wizardParams.classificationAccuracy != Wizard_ClassificationAccuracy.ClassificationAccuracyDefault && _somParams.wizardParams.generalizationPower != Wizard_GeneralizationPower.GeneralizationPowerDefault)  // If 1 and some classification accuracy and generalization power...
+					else if (mapPhase == 1 && _somParams.wizardParams.classificationAccuracy != Wizard_ClassificationAccuracy.None && _somParams.wizardParams.generalizationPower != Wizard_GeneralizationPower.None)  // If 1 and some classification accuracy and generalization power...
 					{
 						nextActive = true;
 					}
-					else if (mapPhase == 2 && _somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.CreationSpeedDefault)  // If 2 and some creation speed selected...
+					else if (mapPhase == 2 && _somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.None)  // If 2 and some creation speed selected...
 					{
 						nextActive = true;
 					}
 					break;
-				case AbstractionLevel.AbstractionSOMHidden:
+				case AbstractionLevel.Manual:
 					btBack.Visible = false;
 					btNext.Text = "Ok";
-					if (mapPhase == 0 && _somParams.wizardParams.classificationAccuracy != Wizard_ClassificationAccuracy.ClassificationAccuracyDefault && _somParams.wizardParams.generalizationPower != Wizard_GeneralizationPower.GeneralizationPowerDefault)  // If 0 and some classification accuracy and generalization power...
+					if (mapPhase == 0 && _somParams.wizardParams.classificationAccuracy != Wizard_ClassificationAccuracy.None && _somParams.wizardParams.generalizationPower != Wizard_GeneralizationPower.None)  // If 0 and some classification accuracy and generalization power...
 					{
 						nextActive = true;
 					}
-					else if (mapPhase == 1 && _somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.CreationSpeedDefault)  // If 1 and some creation speed selected...
+					else if (mapPhase == 1 && _somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.None)  // If 1 and some creation speed selected...
 					{
 						nextActive = true;
 					}
@@ -312,7 +312,7 @@ namespace SOM_Analyzer
 			// Prevent switching tab pages without the Next and Back buttons, unless allowTabPageChange is enabled
 			if (!allowTabPageChange)
 			{
-				if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+				if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 				{
 					MessageBox.Show("Navigating on tab pages is possible only with the Next and Back buttons.", "Attention!",
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -330,7 +330,7 @@ namespace SOM_Analyzer
 		private void btNext_Click(object sender, System.EventArgs e)
 		{
 			// If on Close page, simply close wizard...
-			if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+			if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 			{
 				Close();
 				return;
@@ -339,50 +339,50 @@ namespace SOM_Analyzer
 			// Perform stuff depending on the current tabWizard.SelectedIndex.
 			int mapPhase = tabWizard.SelectedIndex - 
 				((_somParams.appParams.somCreationSkipIntroInWizard || 
-				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden) ? 0 : 1);
+				_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual) ? 0 : 1);
 
 			// ... unless the creation process is already running
 			if (!pbRunning.Visible)
 			{
 				// If on Introduction page, set defaults for the selections:
-				if (mapPhase == 0 && _somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionFullyAutomatic)
+				if (mapPhase == 0 && _somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.FullyAutomatic)
 				{
-					_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.ClassificationModerate;
+					_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.Moderate;
 					_somParams.wizardParams.generalizationPower = Wizard_GeneralizationPower.GeneralizationPreferred;
-					_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.CreationMedium;
+					_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.Medium;
 					cbSkipPrepNoneIter.Checked = true;
 				}
 
 				// If on Select Data page, skip it
-				if (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden)
+				if (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual)
 				{
 					mapPhase++;
 				}
 
 				// If on What is Purpose page (or Fully Automatic)...
-				if (mapPhase == 1 || (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionFullyAutomatic && _somParams.uiParams.accLevel > AcceptanceLevel.AcceptanceNoIteration))
+				if (mapPhase == 1 || (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.FullyAutomatic && _somParams.uiParams.accLevel > AcceptanceLevel.None))
 				{
 					// Set SOM parameters according to the Wizard selections
-					_somParams.initParams.topology = Topology.TopologyHexagonal;
-					_somParams.initParams.neighFunc = NeighborhoodFunc.NeighborhoodGaussian;
-					_somParams.initParams.initMethod = InitMethod.InitMethodPCALinear;
+					_somParams.initParams.topology = Topology.Hexagonal;
+					_somParams.initParams.neighFunc = NeighborhoodFunc.Gaussian;
+					_somParams.initParams.initMethod = InitMethod.Linear;
 					_somParams.initParams.randomSeed = 0;
 					// Selections - Preset map size and Iteration map XY ranges
 					switch (_somParams.wizardParams.classificationAccuracy)
 					{
-						case Wizard_ClassificationAccuracy.ClassificationRough:
+						case Wizard_ClassificationAccuracy.Rough:
 							_somParams.initParams.xDimStart = 6;
 							_somParams.initParams.yDimStart = 3;
 							_somParams.iterParams.mutateMapX = 18;
 							_somParams.iterParams.mutateMapY = 9;
 							break;
-						case Wizard_ClassificationAccuracy.ClassificationModerate:
+						case Wizard_ClassificationAccuracy.Moderate:
 							_somParams.initParams.xDimStart = 6;
 							_somParams.initParams.yDimStart = 3;
 							_somParams.iterParams.mutateMapX = 40;
 							_somParams.iterParams.mutateMapY = 24;
 							break;
-						case Wizard_ClassificationAccuracy.ClassificationDetailed:
+						case Wizard_ClassificationAccuracy.Detailed:
 							_somParams.initParams.xDimStart = 6;
 							_somParams.initParams.yDimStart = 4;
 							_somParams.iterParams.mutateMapX = 60;
@@ -400,14 +400,14 @@ namespace SOM_Analyzer
 							_somParams.trainParams.neighStart = _somParams.initParams.xDimStart - 1;
 							_somParams.trainParams.neighStop = 3;
 							_somParams.trainParams.learnRate = 0.05;
-							_somParams.trainParams.learnFunc = LearningFunc.LearningConstant;
+							_somParams.trainParams.learnFunc = LearningFunc.Linear;
 							_somParams.trainParams.trainLength = 2;
 							_somParams.InsertIntoTrainSet(0);
 							_somParams.PopulateTrainParams(0);
 							_somParams.trainParams.neighStart = 3;
 							_somParams.trainParams.neighStop = 1;
 							_somParams.trainParams.learnRate = 0.02;
-							_somParams.trainParams.learnFunc = LearningFunc.LearningConstant;
+							_somParams.trainParams.learnFunc = LearningFunc.Linear;
 							_somParams.trainParams.trainLength = 2;
 							_somParams.InsertIntoTrainSet(1);
 							break;
@@ -415,24 +415,24 @@ namespace SOM_Analyzer
 							_somParams.trainParams.neighStart = _somParams.initParams.xDimStart - 1;
 							_somParams.trainParams.neighStop = 1;
 							_somParams.trainParams.learnRate = 0.1;
-							_somParams.trainParams.learnFunc = LearningFunc.LearningConstant;
+							_somParams.trainParams.learnFunc = LearningFunc.Linear;
 							_somParams.trainParams.trainLength = 3;
 							_somParams.InsertIntoTrainSet(0);
 							break;
 					}
 					// Preset acceptance at least to AcceptanceInfo level (this is where all maps can be saved!)
-					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden &&
-						_somParams.uiParams.accLevel < AcceptanceLevel.AcceptanceInfo)
+					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual &&
+						_somParams.uiParams.accLevel < AcceptanceLevel.InitAndTrain)
 					{
-						_somParams.uiParams.accLevel = AcceptanceLevel.AcceptanceInfo;
+						_somParams.uiParams.accLevel = AcceptanceLevel.InitAndTrain;
 					}
 				}
 
 				// If on How to Create page (or Fully Automatic)...
-				if (mapPhase == 2 || (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionFullyAutomatic && _somParams.uiParams.accLevel > AcceptanceLevel.AcceptanceNoIteration))
+				if (mapPhase == 2 || (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.FullyAutomatic && _somParams.uiParams.accLevel > AcceptanceLevel.None))
 				{
 					_somParams.initParams.prepMethod = (cbSkipPrepNoneIter.Checked == true ?
-						PrepMethod.PrepMethodInitValsToUnit : PrepMethod.PrepMethodNoNormalization);
+						PrepMethod.Variance : PrepMethod.None);
 					_somParams.iterParams.mutateRandSeed =
 						_somParams.iterParams.mutateNeighFunc =
 						_somParams.iterParams.mutatePrepMethod =
@@ -442,30 +442,30 @@ namespace SOM_Analyzer
 					// Selections - Number of iterations
 					switch (_somParams.wizardParams.creationSpeed)
 					{
-						case Wizard_CreationSpeed.CreationFast:
+						case Wizard_CreationSpeed.Fast:
 							_somParams.iterParams.nofIterations =
 								(cbSkipPrepNoneIter.Checked == true ? 50 : 75);
 							break;
-						case Wizard_CreationSpeed.CreationMedium:
+						case Wizard_CreationSpeed.Medium:
 							_somParams.iterParams.nofIterations =
 								(cbSkipPrepNoneIter.Checked == true ? 100 : 150);
 							break;
-						case Wizard_CreationSpeed.CreationSlow:
+						case Wizard_CreationSpeed.Slow:
 							_somParams.iterParams.nofIterations =
 								(cbSkipPrepNoneIter.Checked == true ? 200 : 300);
 							break;
 					}
 					// Preset acceptance at least to AcceptanceSqErr1 level (this is where all maps are accepted without saving!)
-					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden &&
-						_somParams.uiParams.accLevel < AcceptanceLevel.AcceptanceSqErr1)
+					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual &&
+						_somParams.uiParams.accLevel < AcceptanceLevel.Acceptance)
 					{
-						_somParams.uiParams.accLevel = AcceptanceLevel.AcceptanceSqErr1;
+						_somParams.uiParams.accLevel = AcceptanceLevel.Acceptance;
 					}
 				}
 			}
 
 			// Change tab page if from the last wizard step ...
-			if (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.AbstractionSOMHidden)
+			if (_somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual)
 			{
 				this.Hide();
 				somCreationForm.ReturnFromWizard();
@@ -479,7 +479,7 @@ namespace SOM_Analyzer
 				UpdateWizardButtons(mapPhase+1, true);
 				allowTabPageChange = false;
 				// Show SOM Creation window if just transitioned to the very last step
-				if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+				if (tabWizard.SelectedIndex == tabWizard.TabPages.Count-1 && _somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 				{
 					somCreationForm.WizardFinished();
 				}
@@ -560,19 +560,19 @@ namespace SOM_Analyzer
 
 		private void rbClassificationRough_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.ClassificationRough;
+			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.Rough;
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
 		}
 
 		private void rbClassificationModerate_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.ClassificationModerate;
+			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.Moderate;
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
 		}
 
 		private void rbClassificationDetailed_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.ClassificationDetailed;
+			_somParams.wizardParams.classificationAccuracy = Wizard_ClassificationAccuracy.Detailed;
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
 		}
 
@@ -590,9 +590,9 @@ namespace SOM_Analyzer
 
 		private void rbCreationFast_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.CreationFast)
+			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.Fast)
 			{
-				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.CreationFast;
+				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.Fast;
 				cbSkipPrepNoneIter.Checked = true;
 			}
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
@@ -600,9 +600,9 @@ namespace SOM_Analyzer
 
 		private void rbCreationMedium_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.CreationMedium)
+			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.Medium)
 			{
-				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.CreationMedium;
+				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.Medium;
 				cbSkipPrepNoneIter.Checked = true;
 			}
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
@@ -610,9 +610,9 @@ namespace SOM_Analyzer
 
 		private void rbCreationSlow_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.CreationSlow)
+			if (_somParams.wizardParams.creationSpeed != Wizard_CreationSpeed.Slow)
 			{
-				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.CreationSlow;
+				_somParams.wizardParams.creationSpeed = Wizard_CreationSpeed.Slow;
 				cbSkipPrepNoneIter.Checked = false;
 			}
 			UpdateWizardButtons(tabWizard.SelectedIndex, false);
@@ -659,9 +659,9 @@ namespace SOM_Analyzer
 		/// </summary>
 		public void CloseAll()
 		{
-			if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.AbstractionSOMHidden)
+			if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual)
 			{
-				if (_somParams.uiParams.accLevel == AcceptanceLevel.AcceptanceNoIteration)
+				if (_somParams.uiParams.accLevel == AcceptanceLevel.None)
 				{
 					((MainForm)Owner).CloseSOMConfig();
 				}

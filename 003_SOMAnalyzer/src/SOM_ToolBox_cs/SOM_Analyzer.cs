@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Data_Mediator;
 using SOM_Analyzer;
-using WatermarkTextBox;
-using SOM_Visualizers;
-using SOM_Common_NETLibrary;
+using SOM_Visualizer;
 
 using SOM_Analyzer;
 
@@ -595,17 +593,17 @@ namespace SOM_Analyzer
             toggleMaximizeToolStripMenuItem.Enabled = !toggleMaximizeSelectedVis || somParams.uiParams.sliceCount > 1;
             hideVisualizationToolStripMenuItem.Enabled = selectedVisualization != clbVisualizations.SelectedIndex;
             editSelectedToolStripMenuItem.Visible = visItem.type == VisType.PrmLevel;
-            clearBMUHitsToolStripMenuItem.Visible = visItem.type == VisType.BMUHits;
-            labelClustersToolStripMenuItem.Visible = visItem.type == VisType.ClusterDet;
-            deleteVisualizationToolStripMenuItem.Visible = visItem.type == VisType.ClusterDet;
-            toolStripOpSeparator.Visible = visItem.type == VisType.PrmLevel || visItem.type == VisType.BMUHits || visItem.type == VisType.ClusterDet;
-            showGridToolStripMenuItem.Enabled = visItem.type != VisType.MapType || !((VisItem)visItem).showNeuronJoints;
+            clearBMUHitsToolStripMenuItem.Visible = visItem.type == VisType.BmuHistogram;
+            labelClustersToolStripMenuItem.Visible = visItem.type == VisType.ClusterDetection;
+            deleteVisualizationToolStripMenuItem.Visible = visItem.type == VisType.ClusterDetection;
+            toolStripOpSeparator.Visible = visItem.type == VisType.PrmLevel || visItem.type == VisType.BmuHistogram || visItem.type == VisType.ClusterDetection;
+            showGridToolStripMenuItem.Enabled = visItem.type != VisType.Umatrix || !((VisItem)visItem).showNeuronJoints;
 
             showTrajectoryToolStripMenuItem.Checked = visItem.showTrajectory;
-            showNeuronJointsToolStripMenuItem.Visible = visItem.type == VisType.MapType;
+            showNeuronJointsToolStripMenuItem.Visible = visItem.type == VisType.Umatrix;
             showNeuronJointsToolStripMenuItem.Checked = visItem.showNeuronJoints;
             showNeuronLabelsToolStripMenuItem.Checked = visItem.showNeuronLabels;
-            if (visItem.type == VisType.ClusterDet)
+            if (visItem.type == VisType.ClusterDetection)
                 showDataToolStripMenuItem.Text = "Show Cluster Labels";
             else
                 showDataToolStripMenuItem.Text = "Show Data";
@@ -677,7 +675,7 @@ namespace SOM_Analyzer
             {
                 somParams.uiParams.clusterDetectionCalculated = true;
                 
-                somParams.uiParams.InsertVisualization(0, "Cluster Detection", VisType.ClusterDet, -1, true, false);
+                somParams.uiParams.InsertVisualization(0, "Cluster Detection", VisType.ClusterDetection, -1, true, false);
                 ((VisItem)somParams.uiParams.visualizations[0]).showData = somParams.uiParams.clusterDetShowLabels;
                 UpdateVisualizationsListBox();
                 DrawSOM();
@@ -685,7 +683,7 @@ namespace SOM_Analyzer
             else
             {
                 for (int i = 0; i < somParams.uiParams.visualizations.Count; i++)
-                    if (((VisItem)somParams.uiParams.visualizations[i]).type == VisType.ClusterDet)
+                    if (((VisItem)somParams.uiParams.visualizations[i]).type == VisType.ClusterDetection)
                         ((VisItem)somParams.uiParams.visualizations[i]).showData = somParams.uiParams.clusterDetShowLabels;
                 DrawSOM();
             }

@@ -793,10 +793,10 @@ namespace SOM_Visualizer
 				// drawing method depends on the visualization type
 				switch (((VisItem)(_somParams.uiParams.visualizations[i])).type)
 				{
-					case VisType.PlainGrid:
+					case VisType.Plain:
 						PlainGridVisualization(g);
 						break;
-					case VisType.ParameterLevel:
+					case VisType.PrmLevel:
 						ParameterLevelVisualization(g, ((VisItem)(_somParams.uiParams.visualizations[i])).prmLevel, ((VisItem)(_somParams.uiParams.visualizations[i])).showData,
 							((VisItem)(_somParams.uiParams.visualizations[i])).showPalette);
 						break;

@@ -172,7 +172,7 @@ namespace SOM_Analyzer {
 			cbFilterEmptyRows.Checked = _dbHandler._dbSetting.filterEmptyRows;
 			switch(_dbHandler._dbSetting.rowFormation) {
 				case AdvOpRowFormation.NormalWithoutJoin: rbRowFormationNormalWithoutJoin.Checked = true; break;
-				case AdvOpRowFormation.Maximize: rbRowFormationMaximize.Checked = true; break;
+				case AdvOpRowFormation.MaximizeWithoutJoin: rbRowFormationMaximize.Checked = true; break;
 				default: break;
 			}
 			ValidateRowRangeSettings();
@@ -2169,7 +2169,7 @@ namespace SOM_Analyzer {
 
 		private void rbRowFormationMaximize_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_dbHandler._dbSetting.rowFormation = AdvOpRowFormation.Maximize;
+			_dbHandler._dbSetting.rowFormation = AdvOpRowFormation.MaximizeWithoutJoin;
 			if(allowDataRefresh && rbRowFormationMaximize.Checked)
 				RefreshAllData(false, true);
 		}

@@ -23,7 +23,7 @@ namespace SOM_Analyzer
             //Fill lvDataVector
             foreach (VisItem vItem in somParams.uiParams.visualizations)
             {
-                if (vItem.type == VisType.INPUT)
+                if (vItem.type == VisType.PrmLevel)
                 {
                     lvDataVector.Items.Add(vItem.name);
                     lvDataVector.Items[i].SubItems.Add(_somParams.uiParams.findBMUDataVector[i]);

@@ -127,10 +127,10 @@ namespace SOM_Analyzer
                         {
                             switch ( ((DataSelectionItem)contextItem.dataSelectionItems[tvRegExpressions.SelectedNode.Index]).logicalOp )
                             {
-                                case AdvOpLogicalOperation.AND:
+                                case AdvOpLogicalOperation.And:
                                     rbAnd.Checked = true;
                                     break;
-                                case AdvOpLogicalOperation.OR:
+                                case AdvOpLogicalOperation.Or:
                                     rbOr.Checked = true;
                                     break;
                             }
@@ -159,10 +159,10 @@ namespace SOM_Analyzer
                     {
                         switch ( ((DataSelectionItem)contextItemSel.dataSelectionItems[tvRegExpressions.SelectedNode.Index]).logicalOp )
                         {
-                            case AdvOpLogicalOperation.AND:
+                            case AdvOpLogicalOperation.And:
                                 rbAnd.Checked = true;
                                 break;
-                            case AdvOpLogicalOperation.OR:
+                            case AdvOpLogicalOperation.Or:
                                 rbOr.Checked = true;
                                 break;
                         }
@@ -194,9 +194,9 @@ namespace SOM_Analyzer
                 return;
             }
 
-            AdvOpLogicalOperation logOp = AdvOpLogicalOperation.AND;  // plain AND rule
+            AdvOpLogicalOperation logOp = AdvOpLogicalOperation.And;  // plain AND rule
             if ( rbOr.Checked )
-                logOp = AdvOpLogicalOperation.OR;  // plain OR rule
+                logOp = AdvOpLogicalOperation.Or;  // plain OR rule
 
             if ( tvRegExpressions.SelectedNode.Parent == null || (tvRegExpressions.SelectedNode.Level == 1 && tvRegExpressions.SelectedNode.Parent.Index == 0) )  // plain criteria, no context
             {
@@ -254,9 +254,9 @@ namespace SOM_Analyzer
                 }
             }
 
-            AdvOpLogicalOperation logOp = AdvOpLogicalOperation.AND;  // plain AND rule
+            AdvOpLogicalOperation logOp = AdvOpLogicalOperation.And;  // plain AND rule
             if ( rbOr.Checked )
-                logOp = AdvOpLogicalOperation.OR;  // plain OR rule
+                logOp = AdvOpLogicalOperation.Or;  // plain OR rule
 
             switch ( tvRegExpressions.SelectedNode.Level )
             {

@@ -76,7 +76,6 @@ namespace SOM_Analyzer
             CheckIfLicenseExpired(false);
         }
 
-        private delegate void CloseSplashDelegate();
 
         /// <summary>
         /// KillSplash() will try to close Splash form in 4 seconds.
@@ -156,13 +155,13 @@ namespace SOM_Analyzer
             {
                 default:
                     break;
-                case Data_Mediator.AbstractionLevel.BASIC: // basic
+                case Data_Mediator.AbstractionLevel.FullyAutomatic: // basic
                     dataSelectionToolStripMenuItem.Text = "What Data Will Be Used?";
                     somParamsToolStripMenuItem.Visible = false;
                     somAcceptanceToolStripMenuItem.Visible = false;
                     somIteratorToolStripMenuItem.Text = "Start Creating SOM";
                     break;
-                case Data_Mediator.AbstractionLevel.INTERMEDIATE: // average
+                case Data_Mediator.AbstractionLevel.SemiAutomatic: // average
                     dataSelectionToolStripMenuItem.Text = "What Data Will Be Used?";
                     somParamsToolStripMenuItem.Visible = true;
                     somParamsToolStripMenuItem.Text = "What Is the Purpose of SOM?";
@@ -170,7 +169,7 @@ namespace SOM_Analyzer
                     somAcceptanceToolStripMenuItem.Text = "How Is the SOM Created?";
                     somIteratorToolStripMenuItem.Text = "Start Creating SOM";
                     break;
-                case Data_Mediator.AbstractionLevel.ADVANCED: // advanced
+                case Data_Mediator.AbstractionLevel.Manual: // advanced
                     dataSelectionToolStripMenuItem.Text = "Data Selection";
                     somParamsToolStripMenuItem.Visible = true;
                     somParamsToolStripMenuItem.Text = "SOM Parameters";
@@ -527,7 +526,7 @@ namespace SOM_Analyzer
                     somParams.uiParams.prmLevelLabels.Clear();
                     foreach (Data_Mediator.VisItem tmp in somParams.uiParams.visualizations)
                     {
-                        if (tmp.type == Data_Mediator.VisType.COMPONENTPLANE)
+                        if (tmp.type == Data_Mediator.VisType.PrmLevel)
                         {
                             somParams.uiParams.prmLevelLabels.Add(tmp.name);
                         }
@@ -619,15 +618,15 @@ namespace SOM_Analyzer
                     somParams.uiParams.isPrmLevLabelEdited = false;
                 }
                 somParams.uiParams.clusterLabels.Clear();
-                somParams.uiParams.InsertVisualization(0, "Umatrix", Data_Mediator.VisType.UMATRIX, -1, false, true);
-                somParams.uiParams.InsertVisualization(1, "BMU Histogram", Data_Mediator.VisType.HISTOGRAM, -1, false, false);
+                somParams.uiParams.InsertVisualization(0, "Umatrix", Data_Mediator.VisType.Umatrix, -1, false, true);
+                somParams.uiParams.InsertVisualization(1, "BMU Histogram", Data_Mediator.VisType.BmuHistogram, -1, false, false);
                 int i = 2;
                 foreach (String str in somParams.uiParams.prmLevelLabels)
                 {
                     if (str == "")
-                        somParams.uiParams.InsertVisualization(i, "P" + (i - 1), Data_Mediator.VisType.COMPONENTPLANE, i - 2, false, false);
+                        somParams.uiParams.InsertVisualization(i, "P" + (i - 1), Data_Mediator.VisType.PrmLevel, i - 2, false, false);
                     else
-                        somParams.uiParams.InsertVisualization(i, str, Data_Mediator.VisType.COMPONENTPLANE, i - 2, false, false);
+                        somParams.uiParams.InsertVisualization(i, str, Data_Mediator.VisType.PrmLevel, i - 2, false, false);
                     ++i;
                 }
                 somParams.uiParams.clusterDetectionCalculated = false;
@@ -660,7 +659,7 @@ namespace SOM_Analyzer
             foreach (Data_Mediator.VisItem vis in somParams.uiParams.visualizations)
             {
                 clbVisualizations.Items.Add(vis.name, vis.isChecked);
-                if (vis.type == Data_Mediator.VisType.COMPONENTPLANE)
+                if (vis.type == Data_Mediator.VisType.PrmLevel)
                 {
                     if (lvNeuronData.Items.Count <= nameIndex)
                     {

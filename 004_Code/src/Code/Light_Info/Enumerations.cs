@@ -15,5 +15,6 @@ namespace Data_Mediator
 
   public enum Wizard_CreationSpeed {None, Fast, Medium, Slow}
   public enum Wizard_ClassificationAccuracy {None, Rough, Moderate, Detailed}
+  public enum Wizard_ActionLevel {PARAMS, CRITERIA}
   public enum Wizard_GeneralizationPower {None, GeneralizationPreferred, GeneralizationNotPreferred}
 }

@@ -170,7 +170,7 @@ namespace SOM_Analyzer
 
 			this.CreateHandle();
 
-			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.ITERATOR)
+			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.Acceptance)
 			{
 				btProceed.Text = "Execute";
 				lbItStatus.ForeColor = Color.Green;
@@ -202,11 +202,11 @@ namespace SOM_Analyzer
 				if (_somParams.iterParams.iterStopTime!=DateTime.MinValue)
 					lbIterStopTimeVal.Text = _somParams.iterParams.iterStopTime.ToString();
 			}
-			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.ITERATOR)
+			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.Acceptance)
 				tabSOMProcess.Controls[3].Enabled = false; 
-			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.SOM)
+			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.InitAndTrain)
 				tabSOMProcess.Controls[2].Enabled = false; 
-			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.DIMENSIONS)
+			if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.DataSelection)
 				tabSOMProcess.Controls[1].Enabled = false; 
 
 			UpdateDataSelectionTabPage(true);
@@ -217,7 +217,7 @@ namespace SOM_Analyzer
 			if (somParams.initParams.dataVectorsInEpoch>=0)
 				lbDataVectorsInEpochInfo.Text = somParams.initParams.dataVectorsInEpoch.ToString();
 			UpdateInitTrainAndAcceptanceParamsInUI();
-			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.STANDALONE)
+			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 			{
 				if (i<0) i = 0;
 				tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[i];
@@ -2212,7 +2212,7 @@ namespace SOM_Analyzer
 
 		private void tabSOMProcess_Deselecting(object sender, TabControlCancelEventArgs e)
 		{
-			if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE)
+			if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual)
 			{
 				MessageBox.Show("Tabs are bound to context and accessible only via SOM Creation Wizard if needed.",
 					"Attention!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2222,7 +2222,7 @@ namespace SOM_Analyzer
 		
 		private void btCancel_Click(object sender, System.EventArgs e)
 		{
-			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.STANDALONE)
+			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 			{
 				((SOMCreationWizardForm)Owner).Close();
 			}
@@ -2344,7 +2344,7 @@ namespace SOM_Analyzer
 		{
 			_somParams.uiParams.fileTrainFile = tbForTra.Text;
 			_somParams.uiParams.fileAcceptFile = tbForAcc.Text;
-			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.DATA)
+			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.None)
 			{
 				if (_somParams.uiParams.dataSourceDb)
 				{
@@ -2370,7 +2370,7 @@ namespace SOM_Analyzer
 					_somParams.uiParams.nofSomeDbTraData = (int)nudDbTraDataVectors.Value;
 					if (trainData.IsRefreshNeeded)
 					{
-						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE && e != null)
+						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual && e != null)
 							Hide();
 						trainData.Load();						
 					}
@@ -2378,7 +2378,7 @@ namespace SOM_Analyzer
 					{
 						tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[0];
 						MessageBox.Show("The number of rows in training data datatable has changed since last selected.\n\rPlease, reselect the training data.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE && e != null)
+						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual && e != null)
 							Show();
 						else if (e == null)
 							((SOMCreationWizardForm)Owner).BackFromIterations(false);
@@ -2392,7 +2392,7 @@ namespace SOM_Analyzer
 						{
 							tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[0];
 							MessageBox.Show("The number of rows in acceptance data datatable has changed since last selected.\n\rPlease, reselect the acceptance data.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-							if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE && e != null)
+							if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual && e != null)
 								Show();
 							else if (e == null)
 								((SOMCreationWizardForm)Owner).BackFromIterations(false);
@@ -2445,11 +2445,11 @@ namespace SOM_Analyzer
 					_somParams.trainParams.fileName = _somParams.uiParams.fileTrainFile;
 					_somParams.acceptParams.fileName = _somParams.uiParams.fileAcceptFile;
 				}
-				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.DIMENSIONS)
+				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.DataSelection)
 				{
-					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.DIMENSIONS;
+					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.DataSelection;
 					tabSOMProcess.Controls[1].Enabled = true; 
-					if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.STANDALONE)
+					if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 					{
 						tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[(int)_somParams.uiParams.accLevel];
 						((MainForm)((SOMCreationWizardForm)Owner).Owner).UpdateMenuAndToolBar();
@@ -2457,18 +2457,18 @@ namespace SOM_Analyzer
 					}
 				}
 			}
-			if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE && e != null)
+			if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual && e != null)
 			{
 				Hide();
 				((SOMCreationWizardForm)Owner).BackFromCreationForm(true);
 				return;
 			}
-			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.DIMENSIONS)
+			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.DataSelection)
 			{
 				if (rbSetSOMParamsAutomatically.Checked)
 				{
-					if (_somParams.wizardParams.classificationAccuracy == Data_Mediator.Wizard_ClassificationAccuracy.NOTSET ||
-						_somParams.wizardParams.generalizationPower == Data_Mediator.Wizard_GeneralizationPower.NOTSET)
+					if (_somParams.wizardParams.classificationAccuracy == Data_Mediator.Wizard_ClassificationAccuracy.None ||
+						_somParams.wizardParams.generalizationPower == Data_Mediator.Wizard_GeneralizationPower.None)
 					{
 						tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[1];
 						MessageBox.Show("SOM parameters must be detected automatically or set manually prior to proceeding. Please, try again.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2488,20 +2488,20 @@ namespace SOM_Analyzer
 				_somParams.initParams.initMethod = (Data_Mediator.InitMethod)cbInitMethod.SelectedIndex;
 				_somParams.initParams.randomSeed = Convert.ToUInt32(tbRandSeed.Text);
 				_somParams.initParams.prepMethod = (Data_Mediator.PrepMethod)cbPrepMethod.SelectedIndex;				
-				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.SOM)
+				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.InitAndTrain)
 				{
-					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.SOM;
+					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.InitAndTrain;
 					tabSOMProcess.Controls[2].Enabled = true; 
 					tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[(int)_somParams.uiParams.accLevel];
 					((MainForm)((SOMCreationWizardForm)Owner).Owner).UpdateMenuAndToolBar();
 					return;
 				}
 			}
-			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.SOM)
+			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.InitAndTrain)
 			{
 				if (rbSetAccCritAutomatically.Checked)
 				{
-					if (_somParams.wizardParams.creationSpeed == Data_Mediator.Wizard_CreationSpeed.NOTSET)
+					if (_somParams.wizardParams.creationSpeed == Data_Mediator.Wizard_CreationSpeed.None)
 					{
 						tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[2];
 						MessageBox.Show("Acceptance criteria and iterator control parameters must be detected automatically or set manually prior to proceeding. Please, try again.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2511,9 +2511,9 @@ namespace SOM_Analyzer
 				if (!PopulateAcceptCriteriaParamsFromUI())
 					return;				
 				_somParams.iterParams.nofIterations = Convert.ToInt32(nudNofIterations.Value);
-				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.ITERATOR)
+				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.Acceptance)
 				{
-					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.ITERATOR;
+					_somParams.uiParams.accLevel = Data_Mediator.AcceptanceLevel.Acceptance;
 					tabSOMProcess.Controls[3].Enabled = true; 
 					lbItStatus.ForeColor = Color.Green;
 					lbItStatus.Text = "Ready to execute";
@@ -2523,7 +2523,7 @@ namespace SOM_Analyzer
 					return;
 				}
 			}
-			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.ITERATOR)
+			if (_somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.Acceptance)
 			{
 				if (itResultsDt.Rows.Count > 0)
 				{
@@ -2535,7 +2535,7 @@ namespace SOM_Analyzer
 						dr = MessageBox.Show("Are you sure you want to restart iterator and clear existing results?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (dr == DialogResult.No)
 					{
-						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE)
+						if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual)
 							((SOMCreationWizardForm)Owner).BackFromIterations(false);
 						return;
 					}
@@ -2690,7 +2690,7 @@ namespace SOM_Analyzer
 			{
 				if(_somParams.iterParams.somSourceIndex >= 0)
 				{
-					if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.STANDALONE)
+					if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 					{					
 						btCancel.Enabled = false;
 						btFinished.Visible = true;
@@ -2701,7 +2701,7 @@ namespace SOM_Analyzer
 				}
 				lbSOMStatus.ForeColor = col;
 				lbSOMStatus.Text = status;
-				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE)				
+				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual)				
 				{
 					progForm.Hide();
 					if  (col == Color.Maroon)
@@ -2715,7 +2715,7 @@ namespace SOM_Analyzer
 				lbItStatus.Text = status;
 				_somParams.iterParams.iterStopTime = DateTime.Now;
 				lbIterStopTimeVal.Text = _somParams.iterParams.iterStopTime.ToString();
-				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE)
+				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual)
 				{
 					DialogResult dr = DialogResult.Yes;
 					if (col == Color.Maroon)
@@ -2957,7 +2957,7 @@ namespace SOM_Analyzer
         {
 			if (btCancel.Enabled)
 			{
-				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.STANDALONE)
+				if (_somParams.appParams.somCreationAbstractionLevel != Data_Mediator.AbstractionLevel.Manual)
 				{
 					Hide();
 					((SOMCreationWizardForm)Owner).BackFromCreationForm(false);
