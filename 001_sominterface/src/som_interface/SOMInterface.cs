@@ -159,6 +159,21 @@ namespace SOM_Interface_Managed
             return som.SOMIfGetNofDataVectors(somIf);
         }
 
+        public unsafe int GetNeuronCount()
+        {
+            return som.SOMIfGetNeuronCount(somIf);
+        }
+
+        public unsafe int GetXDim()
+        {
+            return som.SOMIfGetXDim(somIf);
+        }
+
+        public unsafe int FindBMU(float* data, bool* ignoreDims, int dim)
+        {
+            return som.SOMIfFindBMU(somIf, data, ignoreDims, dim);
+        }
+
         public unsafe void SetTestIndex(int newIndex)
         {
             som.SOMIfSetTestIndex(somIf,newIndex);

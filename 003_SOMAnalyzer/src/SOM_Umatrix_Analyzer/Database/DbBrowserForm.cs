@@ -272,8 +272,8 @@ namespace SOM_Analyzer {
                 while (rdr.Read()) {
                     cbTableList.Items.Add(rdr.GetString(0));
                 }
-            } catch (MySqlException e) {
-                MessageBox.Show("Failed to populate table list: " + e.Message,
+            } catch (MySqlException ex) {
+                MessageBox.Show("Failed to populate table list: " + ex.Message,
                     "Bummer!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             } finally {
                 if (rdr != null) { // close reader
