@@ -720,7 +720,7 @@ namespace Data_Mediator
 
 				return false;
 			}
-			else if (row2 < dtPri.Rows.Count)
+			else if (row2 < endRow)
 			{
 				retVal = dtPri.Rows[row2][((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).name].ToString();
 			}

@@ -312,8 +312,8 @@ namespace Data_Mediator
                             str += regExp[i];
                         else
                         {
+                            if (strActive) extractedParseStrings.Add(str);
                             strActive = false;
-                            extractedParseStrings.Add(str);
                             str = "";
                         }
                         if (!strActive)
