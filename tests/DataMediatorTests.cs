@@ -12,9 +12,9 @@ namespace SOM_Analyzer.Tests
     // Creates a scratch database on the local MariaDB and drops it at the end
     public sealed class MariaDbFixture : IDisposable
     {
-        public readonly string Server = Environment.GetEnvironmentVariable("SOM_DB_SERVER") ?? "127.0.0.1";
-        public readonly string User = Environment.GetEnvironmentVariable("SOM_DB_USER") ?? "somtest";
-        public readonly string Password = Environment.GetEnvironmentVariable("SOM_DB_PASSWORD") ?? "somtest";
+        public readonly string Server = FormDriver.DbServer;
+        public readonly string User = FormDriver.DbUser;
+        public readonly string Password = FormDriver.DbPassword;
         public readonly string Db = "somdm_" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
         public MariaDbFixture()
