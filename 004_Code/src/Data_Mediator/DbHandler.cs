@@ -630,7 +630,7 @@ namespace Data_Mediator
 
 		public bool LoadOnline()
 		{
-			Reset();
+			this.dtPri = new DataTable();
 			da = new MySqlDataAdapter(onlineSqlCmd, connPri);
 			cb = new MySqlCommandBuilder(da);
 			da.Fill(dtPri);

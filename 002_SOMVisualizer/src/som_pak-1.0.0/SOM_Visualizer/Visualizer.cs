@@ -690,8 +690,8 @@ namespace SOM_Visualizer
 						}
 					}
 
-					if (_somParams.usageParams.trajPoints.Count >= _somParams.usageParams.currentIndex ||
-						(int)_somParams.usageParams.trajPoints[_somParams.usageParams.currentIndex] < 0)
+					if (_somParams.usageParams.trajPoints.Count > _somParams.usageParams.currentIndex &&
+						(int)_somParams.usageParams.trajPoints[_somParams.usageParams.currentIndex] >= 0)
 					{
 						Pen pen = new Pen(_somParams.uiParams.visColors.operatingPoint.GetCol);
 						currentTrajBMU = (int)_somParams.usageParams.trajPoints[_somParams.usageParams.currentIndex];

@@ -639,7 +639,6 @@ namespace SOM_Analyzer {
             this.btDataOp.TabIndex = 4;
             this.btDataOp.Text = "Advanced Database Operations";
             this.btDataOp.UseVisualStyleBackColor = true;
-            this.btDataOp.Visible = false;
             this.btDataOp.Click += new System.EventHandler(this.btAdvDataOp_Click);
             // 
             // cbImportColumnNames

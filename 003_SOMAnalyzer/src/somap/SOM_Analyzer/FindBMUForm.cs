@@ -33,6 +33,10 @@ namespace SOM_Analyzer
 
             lvDataVector.Items[0].Selected = true;
             tbEditComp.Select();
+
+            //Place the text box on resizing only once the items exist (layout resizes the form before)
+            this.lvDataVector.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this.lvDataVector_ColumnWidthChanged);
+            this.Resize += new System.EventHandler(this.FindBMUForm_Resize);
         }
 
         private void PlaceTextBox(int comp, bool scrollToSelection)
@@ -368,7 +372,6 @@ namespace SOM_Analyzer
                 this.lvDataVector.TabIndex = 0;
                 this.lvDataVector.UseCompatibleStateImageBehavior = false;
                 this.lvDataVector.View = System.Windows.Forms.View.Details;
-                this.lvDataVector.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this.lvDataVector_ColumnWidthChanged);
                 this.lvDataVector.ScrollEvent += new System.EventHandler(this.lvDataVector_ScrollEvent);
                 this.lvDataVector.SelectedIndexChanged += new System.EventHandler(this.lvDataVector_SelectedIndexChanged);
                 this.lvDataVector.Enter += new System.EventHandler(this.lvDataVector_Enter);
@@ -404,7 +407,6 @@ namespace SOM_Analyzer
                 this.MinimumSize = new System.Drawing.Size(188, 166);
                 this.Name = "FindBMUForm";
                 this.Text = "Find Best Matching Unit";
-                this.Resize += new System.EventHandler(this.FindBMUForm_Resize);
                 this.ResumeLayout(false);
                 this.PerformLayout();
 
