@@ -1,0 +1,506 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Data_Mediator;
+using SOM_Interface_Managed;
+using SOM_Visualizer;
+using Xunit;
+using static SOM_Analyzer.Tests.FormDriver;
+
+namespace SOM_Analyzer.Tests
+{
+    // One MainForm for the tests, started from a known SOM_Analyzer.config (restored afterwards)
+    public sealed class MainFormFixture : IDisposable
+    {
+        public const string Config = "SOM_Analyzer.config";
+        public readonly string SavedConfig;
+        public readonly MainForm Form;
+        public readonly string Dir = TempDir();
+        public readonly string DataFile;
+        // The menus and options as the start left them
+        public readonly Dictionary<string, string> StartMenus;
+        public readonly AppParameters StartOptions;
+
+        public MainFormFixture()
+        {
+            SavedConfig = File.ReadAllText(Config);
+            File.WriteAllText(Config, SavedConfig.Replace(">SemiAutomatic<", ">Manual<")
+                .Replace("<checkVisualizationOnClick>true<", "<checkVisualizationOnClick>false<"));
+            DataFile = WriteGroupedData(Path.Combine(Dir, "train.dat"));
+            Form = new MainForm();
+            Form.Show();
+            Application.DoEvents();
+            StartMenus = MainFormTests.MenuState(Form);
+            StartOptions = Get<AppParameters>(Form, "appParams").ShallowCopy();
+        }
+
+        public void Dispose()
+        {
+            File.WriteAllText(Config, SavedConfig);
+            Set(Form, "somParams", null);
+            Form.Dispose();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    // Answers the modal dialogs that the program opens (message boxes, file dialogs) in turn, as a user
+    // would; a dialog nobody expected is recorded and cancelled, so a test fails instead of hanging
+    public sealed class MainFormUser : IDisposable
+    {
+        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly Timer timer = new Timer { Interval = 50 };
+        public readonly List<string> Seen = new List<string>();
+
+        public MainFormUser()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dlg in Application.OpenForms.Cast<Form>().Where(d => d.Modal && d.Visible).ToList())
+                {
+                    string text = dlg.GetType().Name == "MessageBoxForm" ? Get<string>(dlg, "msgbox_text") : dlg.Text;
+                    Seen.Add(text);
+                    if (answers.Count > 0)
+                        answers.Dequeue()(dlg);
+                    else
+                    {
+                        Seen.Add("UNEXPECTED");
+                        dlg.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        // A click on the message box's button
+        public MainFormUser Answers(string button)
+        {
+            answers.Enqueue(d => Button(d, button).PerformClick());
+            return this;
+        }
+
+        // Types the file name into the file dialog and clicks Save or Open
+        public MainFormUser Chooses(string file)
+        {
+            answers.Enqueue(d =>
+            {
+                object dialog = Get<CommonDialog>(d, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = file;
+                (Button(d, "Save") ?? Button(d, "Open")).PerformClick();
+            });
+            return this;
+        }
+
+        private static Button Button(Control c, string text)
+        {
+            return c.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+            Assert.DoesNotContain("UNEXPECTED", Seen);
+        }
+    }
+
+    public class MainFormTests : IClassFixture<MainFormFixture>, IDisposable
+    {
+        private readonly MainFormFixture fx;
+        private readonly MainForm f;
+
+        public MainFormTests(MainFormFixture fx)
+        {
+            this.fx = fx;
+            f = fx.Form;
+        }
+
+        public void Dispose()
+        {
+            if (Params != null)
+                f.CloseSOMConfig();
+        }
+
+        private SOMParameters Params { get { return Get<SOMParameters>(f, "somParams"); } }
+        private SOMInterface SomIf { get { return Get<SOMInterface>(f, "somIf"); } }
+        private T Ctl<T>(string name) { return Get<T>(f, name); }
+
+        internal static Dictionary<string, string> MenuState(MainForm form)
+        {
+            Dictionary<string, string> state = new Dictionary<string, string>();
+            foreach (ToolStrip strip in new[] { Get<ToolStrip>(form, "mainMenu"), Get<ToolStrip>(form, "toolStrip") })
+                foreach (ToolStripItem item in strip.Items)
+                    AddItem(state, item);
+            foreach (string ctl in new[] { "tabSOMControl", "gbTrajectory" })
+                state[ctl] = Get<Control>(form, ctl).Enabled.ToString();
+            return state;
+        }
+
+        private static void AddItem(Dictionary<string, string> state, ToolStripItem item)
+        {
+            state[item.Name] = item.Enabled + " " + item.Text;
+            if (item is ToolStripMenuItem)
+                foreach (ToolStripItem sub in ((ToolStripMenuItem)item).DropDownItems)
+                    AddItem(state, sub);
+        }
+
+        // File New, then a map trained through MainForm's own engine as ProgressForm's CreateSOM worker trains it
+        private void NewSom(int xDim, int yDim, uint seed)
+        {
+            Click(f, "newSOMConfigToolStripMenuItem_Click");
+            f.ClearSOM(); // as SOMCreationForm does before it starts the iterator
+            SOMParameters p = Params;
+            SOMInterface somIf = SomIf;
+            p.initParams.xDim = xDim;
+            p.initParams.yDim = yDim;
+            p.uiParams.dataSourceDb = false;
+            p.initParams.fileName = p.trainParams.fileName = p.acceptParams.fileName = fx.DataFile;
+            p.trainParams.learnRate = 0.5;
+            p.trainParams.neighStart = 3;
+            p.trainParams.neighStop = 1;
+            p.trainParams.trainLength = 10;
+            p.trainParams.trainLengthIsInEpochs = true;
+            p.InsertIntoTrainSet(0);
+            somIf.SetInitParams(xDim, yDim, (int)p.initParams.topology, (int)p.initParams.neighFunc, p.initParams.fileName,
+                seed, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
+            int steps = somIf.InitSOM(-1);
+            for (int i = 0; i < steps; i++)
+                Assert.Equal(0, somIf.InitSOM(i));
+            p.initParams.dataVectorsInEpoch = somIf.GetNofDataVectors();
+            foreach (TrainParams tp in p.trainSetAl)
+            {
+                somIf.SetTrainParams(tp.learnRate, (int)tp.learnFunc, tp.neighStart, tp.neighStop, p.trainParams.fileName,
+                    tp.trainLength, tp.trainLengthIsInEpochs);
+                somIf.TrainSOM(-1);
+                int k = 0;
+                while (somIf.TrainSOM(k++) != 0) ;
+            }
+            double qe = somIf.CalcQE(), te = somIf.CalcTE();
+            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod, xDim, yDim);
+            p.iterParams.somSourceIndex = 0;
+            f.StoreImportedPrmLevLabels();
+            f.SOMCreationFinished();
+            Application.DoEvents();
+        }
+
+        // The map as the engine holds it: every neuron's vector and the BMU of every training vector
+        private unsafe string MapFacts()
+        {
+            SOMInterface somIf = SomIf;
+            int dim = somIf.GetDataDim();
+            List<string> facts = new List<string> { somIf.GetXDim() + "x" + somIf.GetNeuronCount() };
+            float[] v = new float[dim];
+            for (int n = 0; n < somIf.GetNeuronCount(); n++)
+                fixed (float* pv = v)
+                {
+                    somIf.GetNeuronData(n, pv);
+                    facts.Add(string.Join(" ", v.Select(x => x.ToString("0.0000"))));
+                }
+            foreach (string line in File.ReadAllLines(fx.DataFile).Skip(1))
+            {
+                float[] d = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                fixed (float* pd = d)
+                    facts.Add("bmu " + somIf.FindBMU(pd, null, dim));
+            }
+            return string.Join("\n", facts);
+        }
+
+        private List<string> VisNames()
+        {
+            return Params.uiParams.visualizations.Cast<VisItem>().Select(v => v.name).ToList();
+        }
+
+        [Fact]
+        public void Start_ShowsMainWindowWithOptionsFromConfigAndNoConfigurationMenus()
+        {
+            Assert.True(f.Visible);
+            Assert.Null(Params);
+            Assert.Equal(AbstractionLevel.Manual, fx.StartOptions.somCreationAbstractionLevel);
+            Assert.False(fx.StartOptions.checkVisualizationOnClick);
+            Assert.Equal("True &New", fx.StartMenus["newSOMConfigToolStripMenuItem"]);
+            Assert.Equal("False &Close", fx.StartMenus["closeSOMConfigToolStripMenuItem"]);
+            Assert.Equal("False Data Selection", fx.StartMenus["dataSelectionToolStripMenuItem"]);
+            Assert.Equal("False SOM Iterator", fx.StartMenus["somIteratorToolStripMenuItem"]);
+            f.UpdateMenuAndToolBar();
+            Dictionary<string, string> now = MenuState(f);
+            foreach (string item in fx.StartMenus.Keys) // enabled or not (the texts follow the last configuration's options)
+                Assert.True(fx.StartMenus[item].Split(' ')[0] == now[item].Split(' ')[0], item + ": " + fx.StartMenus[item] + " at start, " + now[item] + " without configuration");
+        }
+
+        [Fact]
+        public void FileNewThenClose_OpensAndClosesAnUntitledConfiguration()
+        {
+            Click(f, "newSOMConfigToolStripMenuItem_Click");
+            Assert.NotNull(Params);
+            Assert.Equal(Get<AppParameters>(f, "appParams").somCreationAbstractionLevel, Params.appParams.somCreationAbstractionLevel);
+            Assert.Equal("Untitled", Ctl<ToolStripItem>("toolStripLbCfgNameValue").Text);
+            Assert.False(Ctl<ToolStripItem>("newSOMConfigToolStripMenuItem").Enabled);
+            Assert.True(Ctl<ToolStripItem>("closeSOMConfigToolStripMenuItem").Enabled);
+            Assert.False(Ctl<ToolStripItem>("saveSOMConfigToolStripMenuItem").Enabled);
+            Assert.True(Ctl<ToolStripItem>("saveSOMConfigAsToolStripMenuItem").Enabled);
+
+            using (MainFormUser u = new MainFormUser().Answers("Cancel"))
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+            Assert.NotNull(Params);
+
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+            {
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Save SOM configuration before closing?" }, u.Seen);
+            }
+            Assert.Null(Params);
+            Assert.Equal("N/A", Ctl<ToolStripItem>("toolStripLbCfgNameValue").Text);
+            Assert.True(Ctl<ToolStripItem>("newSOMConfigToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void SaveAsThenOpen_GivesBackTheSameMapAndSettings()
+        {
+            string cfg = Path.Combine(fx.Dir, "map.cfg");
+            NewSom(6, 4, 11);
+            f.EnterLabelFinished(2, "Temperature");
+            string map = MapFacts();
+            using (MainFormUser u = new MainFormUser().Chooses(cfg))
+                Click(f, "saveSOMConfigAsToolStripMenuItem_Click");
+            Assert.True(File.Exists(cfg));
+            Assert.True(File.Exists(Path.Combine(fx.Dir, "map.som")));
+            Assert.True(Ctl<ToolStripItem>("saveSOMConfigToolStripMenuItem").Enabled);
+
+            // A change after saving, kept by answering Yes to the prompt on closing (saved to the same file)
+            f.EnterNeuronLabelFinished(5, "edge");
+            List<string> names = VisNames();
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+            Assert.Null(Params);
+
+            // Another map in the engine in between
+            NewSom(3, 2, 5);
+            Assert.NotEqual(map, MapFacts());
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+
+            using (MainFormUser u = new MainFormUser().Chooses(cfg))
+                Click(f, "openSOMConfigToolStripMenuItem_Click");
+            Assert.Equal(cfg, Params.uiParams.saveFile);
+            Assert.Equal(6, Params.initParams.xDim);
+            Assert.Equal(map, MapFacts());
+            Assert.Equal(names, VisNames());
+            Assert.Equal("edge", Params.uiParams.neuronLabels[5]);
+            Assert.Equal(AbstractionLevel.Manual, Params.appParams.somCreationAbstractionLevel);
+            Assert.Equal(names.Count, Ctl<CheckedListBox>("clbVisualizations").Items.Count);
+            Assert.True(Ctl<ToolStripItem>("sOMInfoToolStripMenuItem").Enabled);
+            Assert.True(Ctl<Control>("tabSOMControl").Enabled);
+            Assert.False(Ctl<ToolStripItem>("openSOMConfigToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void Open_WithoutTheSomFile_OpensTheConfigurationWithoutAMap()
+        {
+            string cfg = Path.Combine(fx.Dir, "lost.cfg");
+            NewSom(4, 3, 3);
+            Params.uiParams.saveFile = cfg;
+            Click(f, "saveSOMConfigToolStripMenuItem_Click");
+            File.Delete(Path.Combine(fx.Dir, "lost.som"));
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+
+            using (MainFormUser u = new MainFormUser().Chooses(cfg).Answers("OK"))
+            {
+                Click(f, "openSOMConfigToolStripMenuItem_Click");
+                Assert.Equal(2, u.Seen.Count);
+            }
+            Assert.Equal(-1, Params.iterParams.somSourceIndex);
+            Assert.False(Ctl<ToolStripItem>("sOMInfoToolStripMenuItem").Enabled);
+            Assert.False(Ctl<ToolStripItem>("clearToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void Exit_AsksToSaveAndCancelKeepsTheProgram()
+        {
+            Click(f, "newSOMConfigToolStripMenuItem_Click");
+            using (MainFormUser u = new MainFormUser().Answers("Cancel"))
+            {
+                f.Close();
+                Application.DoEvents();
+                Assert.Equal(new[] { "Save SOM configuration before exiting?" }, u.Seen);
+            }
+            Assert.True(f.Visible);
+            Assert.NotNull(Params);
+
+            // Exit from the menu of another start: No to closing the configuration, then the program ends
+            MainForm g = new MainForm();
+            g.Show();
+            Click(g, "newSOMConfigToolStripMenuItem_Click");
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+            {
+                Click(g, "exitToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Save SOM configuration before closing?" }, u.Seen);
+            }
+            Assert.True(g.IsDisposed || !g.Visible);
+        }
+
+        [Fact]
+        public void Options_SaveToConfigIsReadAtTheNextStart()
+        {
+            try
+            {
+                Click(f, "optionsToolStripMenuItem_Click");
+                OptionsForm options = Get<OptionsForm>(f, "options");
+                Assert.True(Get<RadioButton>(options, "rbManual").Checked);
+                Get<RadioButton>(options, "rbFullAuto").PerformClick();
+                using (MainFormUser u = new MainFormUser().Answers("OK"))
+                    Click(options, "btSave_Click");
+                Assert.Equal(AbstractionLevel.FullyAutomatic, Get<AppParameters>(f, "appParams").somCreationAbstractionLevel);
+                Assert.Equal("Start Creating SOM", Ctl<ToolStripItem>("somIteratorToolStripMenuItem").Text);
+                Assert.Contains("<somCreationAbstractionLevel>FullyAutomatic<", File.ReadAllText(MainFormFixture.Config));
+
+                using (MainForm g = new MainForm())
+                {
+                    Assert.Equal(AbstractionLevel.FullyAutomatic, Get<AppParameters>(g, "appParams").somCreationAbstractionLevel);
+                    Assert.False(Get<AppParameters>(g, "appParams").checkVisualizationOnClick);
+                    Assert.False(Get<ToolStripItem>(g, "somParamsToolStripMenuItem").Available);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(MainFormFixture.Config, File.ReadAllText(MainFormFixture.Config).Replace(">FullyAutomatic<", ">Manual<"));
+                Get<AppParameters>(f, "appParams").somCreationAbstractionLevel = AbstractionLevel.Manual;
+            }
+        }
+
+        [Fact]
+        public void Options_OkForTheActiveConfigurationLeavesTheApplicationOptions()
+        {
+            Click(f, "newSOMConfigToolStripMenuItem_Click");
+            string config = File.ReadAllText(MainFormFixture.Config);
+            Click(f, "optionsToolStripMenuItem_Click");
+            OptionsForm options = Get<OptionsForm>(f, "options");
+            Assert.Equal(1, Get<ComboBox>(options, "cbOptionsInEdit").SelectedIndex);
+            Get<RadioButton>(options, "rbSemiAuto").PerformClick();
+            Click(options, "btOk_Click");
+            Assert.Equal(AbstractionLevel.SemiAutomatic, Params.appParams.somCreationAbstractionLevel);
+            Assert.Equal(AbstractionLevel.Manual, Get<AppParameters>(f, "appParams").somCreationAbstractionLevel);
+            Assert.Equal("How Is the SOM Created?", Ctl<ToolStripItem>("somAcceptanceToolStripMenuItem").Text);
+            Assert.Equal(config, File.ReadAllText(MainFormFixture.Config));
+        }
+
+        [Fact]
+        public void SomInfo_ShowsTheMapsFacts()
+        {
+            NewSom(6, 4, 7);
+            Click(f, "sOMInfoToolStripMenuItem_Click");
+            SOMInfoBox info = Get<SOMInfoBox>(f, "somInfo");
+            Assert.True(info.Visible);
+            string text = Get<TextBox>(info, "tbInfo").Text;
+            IteratorResults ir = (IteratorResults)Params.iterResAl[0];
+            Assert.Contains("Map size: 6 x 4", text);
+            Assert.Contains("Data dimension: 3", text);
+            Assert.Contains("Training data: file " + fx.DataFile, text);
+            Assert.Contains("Training sets: 1", text);
+            Assert.Contains("Created from iteration: 1 of 1", text);
+            Assert.Contains("Training QE: " + ir.traQE, text);
+            Click(info, "btOk_Click");
+            Assert.False(info.Visible);
+        }
+
+        [Fact]
+        public void About_ShowsOneAboutBox()
+        {
+            Click(f, "helpToolStripButton_Click");
+            Click(f, "aboutToolStripMenuItem_Click");
+            AboutBox[] boxes = Application.OpenForms.OfType<AboutBox>().ToArray();
+            Assert.Single(boxes);
+            Assert.StartsWith("Version ", Get<Label>(boxes[0], "lbVersion").Text);
+            Click(boxes[0], "btOk_Click");
+            Assert.Empty(Application.OpenForms.OfType<AboutBox>());
+        }
+
+        [Fact]
+        public void ClearMenu_ClearsWhatItNames()
+        {
+            NewSom(6, 4, 9);
+            Visualizer vis = Get<Visualizer>(f, "vis");
+            SOMParameters p = Params;
+            Assert.True(Ctl<ToolStripItem>("clearToolStripMenuItem").Enabled);
+
+            vis.AddBmuHit(3);
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+                Click(f, "bMUHitsToolStripMenuItem_Click");
+            Assert.Equal(1, vis.bmuHistogram.Sum());
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+                Click(f, "bMUHitsToolStripMenuItem_Click");
+            Assert.Equal(0, vis.bmuHistogram.Sum());
+
+            f.EnterNeuronLabelFinished(1, "a");
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+                Click(f, "neuronLabelsToolStripMenuItem_Click");
+            Assert.Null(p.uiParams.neuronLabels);
+
+            f.EnterLabelFinished(3, "Pressure");
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+                Click(f, "parameterLevelLabelsToolStripMenuItem_Click");
+            Assert.False(p.uiParams.isPrmLevLabelEdited);
+            Assert.Equal(new[] { "Umatrix", "BMU Histogram", "P1", "P2", "P3" }, VisNames());
+            Assert.Equal("P2", Ctl<CheckedListBox>("clbVisualizations").Items[3]);
+
+            p.usageParams.InsertTrajPoint(2);
+            p.usageParams.InsertTrajPoint(4);
+            p.usageParams.currentIndex = 1;
+            p.uiParams.trajStopped = false;
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+                Click(f, "trajectoryInformationToolStripMenuItem_Click");
+            Assert.Empty(p.usageParams.trajPoints);
+            Assert.Equal(-1, p.usageParams.currentIndex);
+            Assert.True(p.uiParams.trajStopped);
+        }
+
+        [Fact]
+        public void ClearSOM_KeepsEditedLabelsToRestoreOnTheNextMap()
+        {
+            NewSom(6, 4, 9);
+            f.EnterLabelFinished(2, "Temperature");
+            f.ClearSOM();
+            SOMParameters p = Params;
+            Assert.Equal(-1, p.iterParams.somSourceIndex);
+            Assert.Empty(p.uiParams.visualizations);
+            Assert.Null(Get<Visualizer>(f, "vis"));
+            Assert.Equal(new[] { "Temperature", "P2", "P3" }, p.uiParams.prmLevelLabels.Cast<string>());
+            Assert.False(Ctl<ToolStripItem>("sOMInfoToolStripMenuItem").Enabled);
+            Assert.False(Ctl<ToolStripItem>("clearToolStripMenuItem").Enabled);
+            Assert.False(Ctl<Control>("tabSOMControl").Enabled);
+
+            p.iterParams.somSourceIndex = 0;
+            using (MainFormUser u = new MainFormUser().Answers("Yes"))
+            {
+                f.SOMCreationFinished();
+                Assert.Equal(new[] { "Do you want to restore the previous parameter level labels?" }, u.Seen);
+            }
+            Assert.Equal("Temperature", VisNames()[2]);
+        }
+
+        [Theory]
+        [InlineData("toolBarToolStripMenuItem", "toolStrip")]
+        [InlineData("statusBarToolStripMenuItem", "statusStrip")]
+        [InlineData("sOMControlTabsToolStripMenuItem", "tabSOMControl")]
+        public void ViewToggles_HideAndShowTheirBarAndResizeTheMapArea(string menu, string bar)
+        {
+            ToolStripMenuItem item = Ctl<ToolStripMenuItem>(menu);
+            Control picBox = Ctl<Control>("picBoxVis");
+            int shown = picBox.Width * picBox.Height;
+            item.PerformClick();
+            Application.DoEvents();
+            int hidden = picBox.Width * picBox.Height;
+            Assert.False(item.Checked);
+            Assert.False(Ctl<Control>(bar).Visible);
+            Assert.True(hidden > shown);
+            item.PerformClick();
+            Application.DoEvents();
+            Assert.True(item.Checked);
+            Assert.True(Ctl<Control>(bar).Visible);
+            Assert.True(picBox.Width * picBox.Height < hidden);
+        }
+    }
+}
