@@ -31,31 +31,19 @@ namespace SOM_Analyzer.Tests
     {
         private readonly CreationFixture fx;
         private readonly MainForm main;
-        private readonly Timer boxTimer = new Timer { Interval = 100 };
-        // The texts of the message boxes met, each answered the way a user goes on (Yes / OK)
-        private readonly List<string> boxes = new List<string>();
+        // The message boxes met, each answered the way a user goes on (Yes / OK), and their texts
+        private readonly BoxAnswerer answerer = new BoxAnswerer();
+        private List<string> boxes { get { return answerer.Texts; } }
 
         public CreationTests(CreationFixture fx)
         {
             this.fx = fx;
             main = fx.Main;
-            boxTimer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (!f.GetType().Name.Contains("MessageBoxForm") || !f.Visible)
-                        continue;
-                    boxes.Add(Get<string>(f, "msgbox_text"));
-                    Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Contains("Yes") || x.Text.Contains("OK"));
-                    if (b != null) b.PerformClick(); else f.Close();
-                }
-            };
-            boxTimer.Start();
         }
 
         public void Dispose()
         {
-            boxTimer.Stop();
+            answerer.Dispose();
             main.CloseSOMConfig();
             Application.DoEvents();
         }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Data_Mediator;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace SOM_Analyzer.Tests
@@ -19,7 +18,7 @@ namespace SOM_Analyzer.Tests
 
         public MariaDbFixture()
         {
-            Run("CREATE DATABASE `" + Db + "`",
+            FormDriver.Sql("CREATE DATABASE `" + Db + "`",
                 "CREATE TABLE `" + Db + "`.meas (id INT PRIMARY KEY, dev INT, prm INT, val INT, note VARCHAR(8))",
                 // dev 1 has all three parameters (20 first), dev 2 two, dev 3 one: prm 10 is the most frequent
                 "INSERT INTO `" + Db + "`.meas VALUES (1,1,20,12,'a'),(2,1,10,11,'b'),(3,1,30,13,'c')," +
@@ -28,19 +27,7 @@ namespace SOM_Analyzer.Tests
                 "INSERT INTO `" + Db + "`.prms VALUES (10,'temp_in'),(20,'temp_out'),(30,'pressure')");
         }
 
-        public void Dispose() { Run("DROP DATABASE IF EXISTS `" + Db + "`"); }
-
-        private void Run(params string[] sqls)
-        {
-            using (var conn = new MySqlConnection(string.Format(
-                "server={0}; user id={1}; password={2}; port=3306; pooling=false", Server, User, Password)))
-            {
-                conn.Open();
-                foreach (string sql in sqls)
-                    using (var cmd = new MySqlCommand(sql, conn)) cmd.ExecuteNonQuery();
-                conn.Close();
-            }
-        }
+        public void Dispose() { FormDriver.Sql("DROP DATABASE IF EXISTS `" + Db + "`"); }
     }
 
     public class DbHandlerTests : IClassFixture<MariaDbFixture>, IDisposable

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Data_Mediator;
-using MySql.Data.MySqlClient;
 using Xunit;
 using static SOM_Analyzer.Tests.FormDriver;
 
@@ -31,7 +30,7 @@ namespace SOM_Analyzer.Tests
             sql.Add("CREATE TABLE `" + Db + "`.split AS SELECT id, vec + IF(prm = 3 AND vec % 2 = 0, 0.5, 0) AS vec, prm, val FROM `" + Db + "`.meas");
             sql.Add("CREATE TABLE `" + Db + "`.prms (pid INT, pname VARCHAR(20))");
             sql.Add("INSERT INTO `" + Db + "`.prms VALUES (1,'temp_in'),(2,'temp_out'),(3,'pressure')");
-            Run(sql.ToArray());
+            Sql(sql.ToArray());
             Main = new MainForm();
             Main.Show();
             Application.DoEvents();
@@ -45,22 +44,10 @@ namespace SOM_Analyzer.Tests
                 string.Join(",", lines.Select(l => "(" + string.Join(",", l.Trim().Split(' ')) + ")"));
         }
 
-        public void Run(params string[] sqls)
-        {
-            using (var conn = new MySqlConnection(string.Format("server={0}; user id={1}; password={2}; port=3306; pooling=false",
-                DbServer, DbUser, DbPassword)))
-            {
-                conn.Open();
-                foreach (string s in sqls)
-                    using (var cmd = new MySqlCommand(s, conn)) cmd.ExecuteNonQuery();
-                conn.Close();
-            }
-        }
-
         public void Dispose()
         {
             Main.Dispose();
-            Run("DROP DATABASE IF EXISTS `" + Db + "`");
+            Sql("DROP DATABASE IF EXISTS `" + Db + "`");
         }
     }
 
@@ -83,21 +70,12 @@ namespace SOM_Analyzer.Tests
         // Runs a click that shows message boxes: answers each with 'answer' and returns their texts
         private static string Answering(DialogResult answer, Action click)
         {
-            string texts = "";
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += delegate
+            using (BoxAnswerer boxes = new BoxAnswerer(answer))
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
-                    {
-                        texts += Get<string>(f, "msgbox_text") + "|";
-                        f.DialogResult = answer;
-                    }
-            };
-            t.Start();
-            try { click(); Application.DoEvents(); }
-            finally { t.Stop(); t.Dispose(); }
-            return texts;
+                click();
+                Application.DoEvents();
+                return string.Concat(boxes.Texts.Select(t => t + "|"));
+            }
         }
 
         // File->New at the manual abstraction level: the SOM creation form shows its data tab

@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Data_Mediator;
+using MySql.Data.MySqlClient;
+using SOM_Interface_Managed;
+using Xunit;
 
 // The forms share one message loop and the engine's global state: one test at a time
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +29,19 @@ namespace SOM_Analyzer.Tests
             string value = Environment.GetEnvironmentVariable(name);
             if (string.IsNullOrEmpty(value)) throw new InvalidOperationException(name + " is not set (see README)");
             return value;
+        }
+
+        // Runs SQL commands on the test database server
+        public static void Sql(params string[] sqls)
+        {
+            using (MySqlConnection conn = new MySqlConnection(string.Format("server={0}; user id={1}; password={2}; port=3306; pooling=false",
+                DbServer, DbUser, DbPassword)))
+            {
+                conn.Open();
+                foreach (string sql in sqls)
+                    using (MySqlCommand cmd = new MySqlCommand(sql, conn)) cmd.ExecuteNonQuery();
+                conn.Close();
+            }
         }
 
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -83,11 +102,65 @@ namespace SOM_Analyzer.Tests
             return path;
         }
 
+        // Initializes the map from p.initParams and trains it with p's training sets as ProgressForm's CreateSOM
+        // worker drives the engine, then records the result as iteration 0, the map's source
+        public static void TrainAsProgressForm(SOMParameters p, SOMInterface somIf)
+        {
+            somIf.SetInitParams(p.initParams.xDim, p.initParams.yDim, (int)p.initParams.topology, (int)p.initParams.neighFunc,
+                p.initParams.fileName, p.initParams.randomSeed, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
+            int steps = somIf.InitSOM(-1);
+            for (int i = 0; i < steps; i++)
+                Assert.Equal(0, somIf.InitSOM(i));
+            p.initParams.dataVectorsInEpoch = somIf.GetNofDataVectors();
+            foreach (TrainParams tt in p.trainSetAl)
+            {
+                somIf.SetTrainParams(tt.learnRate, (int)tt.learnFunc, tt.neighStart, tt.neighStop, p.trainParams.fileName,
+                    tt.trainLength, tt.trainLengthIsInEpochs);
+                somIf.TrainSOM(-1);
+                int k = 0, ret;
+                while ((ret = somIf.TrainSOM(k++)) != 0)
+                    Assert.True(ret > 0);
+            }
+            double qe = somIf.CalcQE(), te = somIf.CalcTE();
+            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod,
+                p.initParams.xDim, p.initParams.yDim);
+            p.iterParams.somSourceIndex = 0;
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "somtest_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+    }
+
+    // Answers every message box that the program shows while it lives (Mono's are managed forms), with
+    // 'answer' or else Yes where the box has it and OK where not, and notes the text of each
+    public sealed class BoxAnswerer : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public BoxAnswerer(DialogResult answer = DialogResult.None)
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
+                    {
+                        Texts.Add(FormDriver.Get<string>(f, "msgbox_text"));
+                        f.DialogResult = answer != DialogResult.None ? answer :
+                            f.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
         }
     }
 }

@@ -152,7 +152,6 @@ namespace SOM_Analyzer.Tests
             Click(f, "newSOMConfigToolStripMenuItem_Click");
             f.ClearSOM(); // as SOMCreationForm does before it starts the iterator
             SOMParameters p = Params;
-            SOMInterface somIf = SomIf;
             p.initParams.xDim = xDim;
             p.initParams.yDim = yDim;
             p.uiParams.dataSourceDb = false;
@@ -162,24 +161,9 @@ namespace SOM_Analyzer.Tests
             p.trainParams.neighStop = 1;
             p.trainParams.trainLength = 10;
             p.trainParams.trainLengthIsInEpochs = true;
+            p.initParams.randomSeed = seed;
             p.InsertIntoTrainSet(0);
-            somIf.SetInitParams(xDim, yDim, (int)p.initParams.topology, (int)p.initParams.neighFunc, p.initParams.fileName,
-                seed, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
-            int steps = somIf.InitSOM(-1);
-            for (int i = 0; i < steps; i++)
-                Assert.Equal(0, somIf.InitSOM(i));
-            p.initParams.dataVectorsInEpoch = somIf.GetNofDataVectors();
-            foreach (TrainParams tp in p.trainSetAl)
-            {
-                somIf.SetTrainParams(tp.learnRate, (int)tp.learnFunc, tp.neighStart, tp.neighStop, p.trainParams.fileName,
-                    tp.trainLength, tp.trainLengthIsInEpochs);
-                somIf.TrainSOM(-1);
-                int k = 0;
-                while (somIf.TrainSOM(k++) != 0) ;
-            }
-            double qe = somIf.CalcQE(), te = somIf.CalcTE();
-            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod, xDim, yDim);
-            p.iterParams.somSourceIndex = 0;
+            TrainAsProgressForm(p, SomIf);
             f.StoreImportedPrmLevLabels();
             f.SOMCreationFinished();
             Application.DoEvents();

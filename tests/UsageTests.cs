@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Data_Mediator;
-using MySql.Data.MySqlClient;
 using SOM_Interface_Managed;
 using Xunit;
 using D = SOM_Analyzer.Tests.FormDriver;
@@ -38,26 +37,11 @@ namespace SOM_Analyzer.Tests
             p.trainParams.neighStop = 1;
             p.trainParams.trainLength = 20;
             p.trainParams.trainLengthIsInEpochs = true;
+            p.initParams.randomSeed = 1;
             p.InsertIntoTrainSet(0);
 
             Main.ClearSOM();   // as SOMCreationForm does before it creates the SOM
-            // As ProgressForm's CreateSOM worker drives the engine
-            SOMInterface somIf = D.Get<SOMInterface>(Main, "somIf");
-            somIf.SetInitParams(6, 4, (int)p.initParams.topology, (int)p.initParams.neighFunc, TrainFile,
-                1, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
-            int steps = somIf.InitSOM(-1);
-            for (int i = 0; i < steps; i++)
-                Assert.Equal(0, somIf.InitSOM(i));
-            foreach (TrainParams tt in p.trainSetAl)
-            {
-                somIf.SetTrainParams(tt.learnRate, (int)tt.learnFunc, tt.neighStart, tt.neighStop, p.trainParams.fileName, tt.trainLength, tt.trainLengthIsInEpochs);
-                somIf.TrainSOM(-1);
-                int k = 0;
-                while (somIf.TrainSOM(k++) > 0) { }
-            }
-            double qe = somIf.CalcQE(), te = somIf.CalcTE();
-            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod, 6, 4);
-            p.iterParams.somSourceIndex = 0;
+            D.TrainAsProgressForm(p, D.Get<SOMInterface>(Main, "somIf"));
             Main.StoreImportedPrmLevLabels();
             Main.SOMCreationFinished();
             Application.DoEvents();
@@ -66,7 +50,7 @@ namespace SOM_Analyzer.Tests
             StringBuilder rows = new StringBuilder();
             foreach (float[] v in Vectors(D.WriteGroupedData(Path.Combine(Dir, "use.dat"), 3, 10, 5)))
                 rows.Append(rows.Length > 0 ? "," : "").Append(string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", v[0], v[1], v[2]));
-            Sql("CREATE DATABASE `" + Db + "`", "CREATE TABLE `" + Db + "`.`offdata` (a DOUBLE, b DOUBLE, c DOUBLE)",
+            D.Sql("CREATE DATABASE `" + Db + "`", "CREATE TABLE `" + Db + "`.`offdata` (a DOUBLE, b DOUBLE, c DOUBLE)",
                 "INSERT INTO `" + Db + "`.`offdata` VALUES " + rows,
                 "CREATE TABLE `" + Db + "`.live (ts BIGINT, a DOUBLE, b DOUBLE, c DOUBLE)");
         }
@@ -77,21 +61,9 @@ namespace SOM_Analyzer.Tests
                 .Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray()).ToArray();
         }
 
-        public void Sql(params string[] sqls)
-        {
-            using (MySqlConnection conn = new MySqlConnection(string.Format("server={0}; user id={1}; password={2}; port=3306; pooling=false",
-                D.DbServer, D.DbUser, D.DbPassword)))
-            {
-                conn.Open();
-                foreach (string sql in sqls)
-                    using (MySqlCommand cmd = new MySqlCommand(sql, conn)) cmd.ExecuteNonQuery();
-                conn.Close();
-            }
-        }
-
         public void Dispose()
         {
-            Sql("DROP DATABASE IF EXISTS `" + Db + "`");
+            D.Sql("DROP DATABASE IF EXISTS `" + Db + "`");
             DbHandler h = D.Get<DbHandler>(Main, "usageData");
             if (h != null && h.ConnectionHandlePri != null)
             {
@@ -109,25 +81,13 @@ namespace SOM_Analyzer.Tests
     {
         private readonly UsageFixture fx;
         private readonly MainForm main;
-        private readonly List<string> boxes = new List<string>();   // texts of the message boxes answered
-        private readonly Timer boxCloser = new Timer { Interval = 50 };
+        private readonly BoxAnswerer answerer = new BoxAnswerer();   // answers message boxes with Yes/OK
+        private List<string> boxes { get { return answerer.Texts; } }   // texts of the message boxes answered
 
         public UsageTests(UsageFixture fx)
         {
             this.fx = fx;
             main = fx.Main;
-            // Answers any message box (Mono's are managed forms) with Yes/OK and notes its text
-            boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        boxes.Add(string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f))));
-                        f.DialogResult = f.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? DialogResult.Yes : DialogResult.OK;
-                    }
-            };
-            boxCloser.Start();
         }
 
         public void Dispose()
@@ -136,7 +96,7 @@ namespace SOM_Analyzer.Tests
             if (u != null && u.Visible)
                 u.Close();
             D.Click(main, "btStop_Click");
-            boxCloser.Stop();
+            answerer.Dispose();
         }
 
         private SOMParameters P { get { return D.Get<SOMParameters>(main, "somParams"); } }
@@ -269,7 +229,7 @@ namespace SOM_Analyzer.Tests
         [Fact]
         public void Online_RowsAddedToTheTable_ArePickedUpOnTheTimer()
         {
-            fx.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
+            D.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
             SOMUsageForm u = OpenUsage();
             D.Get<RadioButton>(u, "rbOnlineAnalysis").Checked = true;
             SelectTable(u, "btDbOnline_Click", "live", "SELECT ts, a, b, c FROM live WHERE ts > 0000 ORDER BY ts DESC", 0);
@@ -280,7 +240,7 @@ namespace SOM_Analyzer.Tests
             float[][] data = UsageFixture.Vectors(Path.Combine(fx.Dir, "use.dat"));
             for (int i = 0; i < 3; i++)
             {
-                fx.Sql(string.Format(CultureInfo.InvariantCulture, "INSERT INTO `{0}`.live VALUES ({1}, {2}, {3}, {4})", fx.Db, i + 2, data[i * 4][0], data[i * 4][1], data[i * 4][2]));
+                D.Sql(string.Format(CultureInfo.InvariantCulture, "INSERT INTO `{0}`.live VALUES ({1}, {2}, {3}, {4})", fx.Db, i + 2, data[i * 4][0], data[i * 4][1], data[i * 4][2]));
                 Assert.True(D.WaitFor(() => P.usageParams.trajPoints.Count == i + 1, 10000), string.Join("|", boxes));
                 Assert.Equal(ExpectedBmu(data[i * 4]), (int)P.usageParams.trajPoints[i]);
             }
@@ -380,7 +340,7 @@ namespace SOM_Analyzer.Tests
         [Fact]
         public void Online_DimensionOtherThanTheSoms_IsRefused()
         {
-            fx.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
+            D.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
             SOMUsageForm u = OpenUsage();
             D.Get<RadioButton>(u, "rbOnlineAnalysis").Checked = true;
             SelectTable(u, "btDbOnline_Click", "live", "SELECT ts, a, b, c FROM live WHERE ts > 0000 ORDER BY ts DESC");

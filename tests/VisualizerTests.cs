@@ -52,23 +52,7 @@ namespace SOM_Analyzer.Tests
             p.trainParams.trainLengthIsInEpochs = true;
             p.InsertIntoTrainSet(0);
 
-            somIf.SetInitParams(xDim, yDim, (int)p.initParams.topology, (int)p.initParams.neighFunc, file,
-                p.initParams.randomSeed, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
-            int steps = somIf.InitSOM(-1);
-            for (int i = 0; i < steps; i++)
-                Assert.Equal(0, somIf.InitSOM(i));
-            foreach (TrainParams tt in p.trainSetAl)
-            {
-                somIf.SetTrainParams(tt.learnRate, (int)tt.learnFunc, tt.neighStart, tt.neighStop, p.trainParams.fileName,
-                    tt.trainLength, tt.trainLengthIsInEpochs);
-                somIf.TrainSOM(-1);
-                int k = 0, ret;
-                while ((ret = somIf.TrainSOM(k++)) != 0)
-                    Assert.True(ret > 0);
-            }
-            double qe = somIf.CalcQE(), te = somIf.CalcTE();
-            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod, xDim, yDim);
-            p.iterParams.somSourceIndex = 0;
+            FormDriver.TrainAsProgressForm(p, somIf);
         }
 
         private Visualizer Create(out SOMParameters p, out SOMInterface somIf, int xDim = 10, int yDim = 8)
