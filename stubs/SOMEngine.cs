@@ -88,7 +88,7 @@ namespace SOM_Interface_Managed
                 scale = new double[dim];
                 for (int i = 0; i < dim; i++)
                 {
-                    double[] v = raw.Select(r => r[i]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(0).ToArray();
+                    double[] v = Present(raw, i);
                     double mean = v.Average();
                     offset[i] = prep == 1 ? mean : prep == 2 ? v.Min() : 0;
                     scale[i] = prep == 1 ? Math.Sqrt(v.Sum(d => (d - mean) * (d - mean)) / v.Length) : prep == 2 ? v.Max() - v.Min() : 1;
@@ -270,7 +270,7 @@ namespace SOM_Interface_Managed
             double[] min = new double[dim], max = new double[dim];
             for (int i = 0; i < dim; i++)
             {
-                double[] c = data.Select(r => r[i]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(0).ToArray();
+                double[] c = Present(data, i);
                 min[i] = c.Min();
                 max[i] = c.Max();
             }
@@ -285,7 +285,7 @@ namespace SOM_Interface_Managed
         {
             double[] mean = new double[dim];
             for (int i = 0; i < dim; i++)
-                mean[i] = data.Select(r => r[i]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(0).Average();
+                mean[i] = Present(data, i).Average();
             double[,] cov = new double[dim, dim];
             foreach (double[] r in data)
                 for (int i = 0; i < dim; i++)
@@ -376,6 +376,12 @@ namespace SOM_Interface_Managed
                 by *= Math.Sqrt(0.75);
             }
             return Math.Sqrt((ax - bx) * (ax - bx) + (ay - by) * (ay - by));
+        }
+
+        // The present values of component i in a data set (a single 0 when there are none)
+        private static double[] Present(List<double[]> set, int i)
+        {
+            return set.Select(r => r[i]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(0).ToArray();
         }
 
         private double[] Norm(double[] x)

@@ -156,8 +156,7 @@ namespace SOM_Interface_Managed
 
         public static double SOMIfGetNeuronComp(SOMIf_c* s, int x, int y, int z)
         {
-            SOMEngine e = E(s);
-            return x >= 0 && x < e.xDim ? e.Comp(y * e.xDim + x, z) : double.NaN;
+            return Comp(E(s), x, y, z);
         }
 
         public static double SOMIfGetNeuronDist(SOMIf_c* s, int x1, int y1, int x2, int y2)
@@ -166,7 +165,7 @@ namespace SOM_Interface_Managed
             double sum = 0;
             for (int i = 0; i < e.dim; i++)
             {
-                double d = SOMIfGetNeuronComp(s, x1, y1, i) - SOMIfGetNeuronComp(s, x2, y2, i);
+                double d = Comp(e, x1, y1, i) - Comp(e, x2, y2, i);
                 sum += d * d;
             }
             return Math.Sqrt(sum);
@@ -201,6 +200,12 @@ namespace SOM_Interface_Managed
                     throw new ObjectDisposedException("SOMIf_c");
             }
             return e;
+        }
+
+        // Component z of the neuron at (x, y), NaN if there is no such neuron
+        private static double Comp(SOMEngine e, int x, int y, int z)
+        {
+            return x >= 0 && x < e.xDim ? e.Comp(y * e.xDim + x, z) : double.NaN;
         }
 
         private static string Str(sbyte* s)
