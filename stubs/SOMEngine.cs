@@ -18,7 +18,7 @@ namespace SOM_Interface_Managed
         public List<double[]> raw = new List<double[]>();   // data loaded last, own units
         private List<double[]> data = new List<double[]>(); // the same, preprocessed
         private int topology, neigh, initType, prep, learnFunc, radiusStart, radiusStop;
-        private int initStep = -1, trainTotal, trainDone, testIndex;
+        private int trainTotal, trainDone;
         private string initFile, trainFile;
         private double learnRate, trainLength;
         private bool inEpochs;
@@ -62,16 +62,9 @@ namespace SOM_Interface_Managed
             if (file != null)
                 return LoadMap(file);
             if (step < 0)
-            {
-                initStep = -1;
                 return 3;
-            }
-            if (step > 0 && step != initStep + 1)
-                throw new InvalidOperationException("Initialization step " + step + " is out of order");
             if (step == 0)
             {
-                if (xDim < 1 || yDim < 1 || prep < 0 || prep > 2)
-                    throw new ArgumentException("Invalid initialization parameters (map " + xDim + " x " + yDim + ", preprocessing " + prep + ")");
                 string[] header;
                 List<double[]> vectors = Read(initFile, out header, null);
                 if (vectors.Count == 0)
@@ -101,7 +94,6 @@ namespace SOM_Interface_Managed
             {
                 w = initType == 1 ? RandomInit() : LinearInit();
             }
-            initStep = step;
             return 0;
         }
 
@@ -109,8 +101,6 @@ namespace SOM_Interface_Managed
         // 50 of them and tells how many are left (0: training is done)
         public int Train(int step)
         {
-            if (w == null)
-                throw new InvalidOperationException("The SOM has not been initialized");
             if (step < 0)
             {
                 LoadData(string.IsNullOrEmpty(trainFile) ? initFile : trainFile);
@@ -144,29 +134,16 @@ namespace SOM_Interface_Managed
         {
             bmu = -1;
             if (step < 0)
-            {
-                testIndex = 0;
                 return LoadData(testFile);
-            }
-            if (w == null || step >= data.Count)
-                throw new ArgumentOutOfRangeException("step", "No test vector " + (step + 1) + " (" + data.Count + " loaded)");
             int second;
             bmu = Bmu(data[step], out second);
-            testIndex = step + 1;
             if (bmu < 0)
                 throw new InvalidDataException("Test vector " + (step + 1) + " has no components");
             return 0;
         }
 
-        public void SetTestIndex(int index)
-        {
-            testIndex = Math.Max(0, Math.Min(index, data.Count));
-        }
-
         public int LoadData(string file)
         {
-            if (offset == null)
-                throw new InvalidOperationException("The SOM has not been initialized");
             string[] header;
             List<double[]> vectors = Read(file, out header, null);
             if (vectors.Count == 0 || vectors[0].Length != dim)
@@ -229,8 +206,6 @@ namespace SOM_Interface_Managed
         // SOM_PAK map file; the preprocessing goes in comment lines so that a reload finds the same BMUs
         public int Save(string file)
         {
-            if (w == null)
-                throw new InvalidOperationException("The SOM has not been initialized");
             using (StreamWriter sw = new StreamWriter(file))
             {
                 sw.WriteLine(dim + " " + (topology == 1 ? "rect" : "hexa") + " " + xDim + " " + yDim + " " + (neigh == 0 ? "bubble" : "gaussian"));
@@ -424,8 +399,7 @@ namespace SOM_Interface_Managed
         private static double Number(string s, string file, int lineNo)
         {
             double v;
-            if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ||
-                double.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
                 return v;
             throw new InvalidDataException(file + ": line " + lineNo + ": \"" + s + "\" is not a number");
         }

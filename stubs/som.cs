@@ -131,9 +131,9 @@ namespace SOM_Interface_Managed
             return E(s).xDim;
         }
 
+        // Test is handed the index of the vector it tests, so the engine keeps no index of its own
         public static void SOMIfSetTestIndex(SOMIf_c* s, int index)
         {
-            E(s).SetTestIndex(index);
         }
 
         public static void SOMIfGetNeuronData(SOMIf_c* s, int neuron, float* data)

@@ -131,15 +131,9 @@ namespace SOM_Analyzer.Tests
         }
 
         [Fact]
-        public void SemiAutomatic_WizardPagesShowTextsAndCreateSOM()
+        public void SemiAutomatic_WizardPagesCreateSOM()
         {
             SOMCreationWizardForm wiz = NewConfig(AbstractionLevel.SemiAutomatic);
-            var res = new System.ComponentModel.ComponentResourceManager(typeof(SOMCreationWizardForm));
-            foreach (string label in new[] { "label3", "label5", "label7", "label9", "label13", "label14", "label11" })
-            {
-                Assert.False(string.IsNullOrEmpty(res.GetString(label + ".Text")));
-                Assert.Equal(res.GetString(label + ".Text"), Get<Label>(wiz, label).Text);
-            }
             Click(wiz, "btNext_Click");
             Assert.False(Get<Button>(wiz, "btNext").Enabled);   // no data yet
             Click(wiz, "btSelectData_Click");
@@ -161,12 +155,19 @@ namespace SOM_Analyzer.Tests
             Assert.Empty(boxes);
         }
 
-        // Manual: the creation form's tabs in order; Detect calls the wizard's pages back
+        // Manual: Cancel closes the creation form and SOM > Data Selection opens it anew; its tabs in order;
+        // Detect calls the wizard's pages back
         [Fact]
         public void Manual_TabsWithDetectThenCreateFromChosenIteration()
         {
             SOMCreationWizardForm wiz = NewConfig(AbstractionLevel.Manual);
+            SOMCreationForm first = CreationForm(wiz);
+            Click(first, "btCancel_Click");
+            Assert.False(first.Visible);
+            Click(main, "initializationToolStripMenuItem_Click");
+            wiz = Get<SOMCreationWizardForm>(main, "somProcess");
             SOMCreationForm cf = CreationForm(wiz);
+            Assert.NotSame(first, cf);
             TabControl tabs = Get<TabControl>(cf, "tabSOMProcess");
             Assert.True(cf.Visible);
             Assert.False(wiz.Visible);

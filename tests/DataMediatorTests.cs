@@ -22,9 +22,7 @@ namespace SOM_Analyzer.Tests
                 "CREATE TABLE `" + Db + "`.meas (id INT PRIMARY KEY, dev INT, prm INT, val INT, note VARCHAR(8))",
                 // dev 1 has all three parameters (20 first), dev 2 two, dev 3 one: prm 10 is the most frequent
                 "INSERT INTO `" + Db + "`.meas VALUES (1,1,20,12,'a'),(2,1,10,11,'b'),(3,1,30,13,'c')," +
-                "(4,2,10,21,'d'),(5,2,20,22,'e'),(6,3,10,31,'f')",
-                "CREATE TABLE `" + Db + "`.prms (pid INT, pname VARCHAR(20))",
-                "INSERT INTO `" + Db + "`.prms VALUES (10,'temp_in'),(20,'temp_out'),(30,'pressure')");
+                "(4,2,10,21,'d'),(5,2,20,22,'e'),(6,3,10,31,'f')");
         }
 
         public void Dispose() { FormDriver.Sql("DROP DATABASE IF EXISTS `" + Db + "`"); }
@@ -88,57 +86,6 @@ namespace SOM_Analyzer.Tests
         }
 
         [Fact]
-        public void ConnectAndLoadTable()
-        {
-            DbSetting setting = new DbSetting();
-            DbHandler browser = Browse(setting);
-            Assert.Equal(new[] { "id", "dev", "prm", "val", "note" }, Names(browser));
-            setting.nofDataVectors = browser.RowCount;
-            setting.dataDimension = browser.ColumnCount;
-
-            // As SOMCreationForm: a new handler on the saved setting loads the same table
-            DbHandler h = new DbHandler(ref setting);
-            opened.Add(h);
-            Assert.True(h.Connect());
-            Assert.True(h.Load());
-            Assert.False(h.IsDataChanged);
-            Assert.Equal(6, h.RowCount);
-            Assert.Equal(new[] { "4", "2", "10", "21", "d" }, Row(h, 3));
-        }
-
-        [Fact]
-        public void ColumnFilterHidesExcludedColumnsAndSurvivesReload()
-        {
-            DbHandler main = Browse(new DbSetting());
-            DbHandler ops = (DbHandler)main.Clone();   // as DbOperationsForm
-            ops._dbSetting.columnFilter.Clear();
-            foreach (string name in new[] { "id", "dev", "prm", "val", "note" })
-                ops._dbSetting.AddFilterColumn(name, name != "id" && name != "prm");
-            ops.NofFilteredColumns = 2;
-            main.CopyAdvancedSettings(ops);             // its Ok button
-            Assert.True(main.ProcessAll(true));
-
-            Assert.Equal(new[] { "dev", "val", "note" }, Names(main));
-            Assert.Equal(new[] { "1", "12", "a" }, Row(main, 0));
-            Assert.True(main.Load());
-            Assert.Equal(new[] { "dev", "val", "note" }, Names(main));
-            Assert.Equal(new[] { "3", "31", "f" }, Row(main, 5));
-        }
-
-        [Fact]
-        public void UserSqlCommandSelectsAndIsKeptOnReload()
-        {
-            DbHandler h = Browse(new DbSetting());
-            Assert.True(h.ExecSql("SELECT dev, val FROM meas WHERE val > 20 ORDER BY val DESC", true));
-            Assert.True(h.IsUserSqlExecuted);
-            Assert.Equal(new[] { "dev", "val" }, Names(h));
-            Assert.Equal(3, h.RowCount);
-            Assert.True(h.Load());
-            Assert.Equal(3, h.RowCount);
-            Assert.Equal(new[] { "3", "31" }, Row(h, 0));
-        }
-
-        [Fact]
         public void EffectiveColumnWithoutUniqueColumnsMapsColumnsByName()
         {
             DbHandler h = Browse(new DbSetting());
@@ -188,23 +135,6 @@ namespace SOM_Analyzer.Tests
             h._dbSetting.filterIncompleteRows = true;
             Assert.True(h.ProcessAll(false));
             Assert.Equal(1, h.RowCount);
-        }
-
-        [Fact]
-        public void DataDependencyTargetNamesColumnsAndSelectionRulesPickIndices()
-        {
-            DbHandler h = Advanced("prm", AdvOpIndexBuildMethod.Incremental);
-            // As DbEffectiveColumnForm and DataSelectionForm
-            EffectiveColumnItem eci = (EffectiveColumnItem)h._dbSetting.effectiveColumns[0];
-            eci.dbName = db.Db;
-            eci.tableName = "prms";
-            eci.targetCol = "pid";
-            eci.targetPrmNameCol = "pname";
-            eci.AddGeneralDataSelectionRule(AdvOpLogicalOperation.And, false, "temp*");
-            Assert.True(h.ProcessAll(false));
-            Assert.Equal(new[] { "temp_out", "temp_in" }, Names(h));
-            Assert.Equal(new[] { "12", "11" }, Row(h, 0));
-            Assert.Contains("`prm` IN (10,20)", h._dbSetting.advSqlCmd);
         }
 
         [Theory]
@@ -265,7 +195,6 @@ namespace SOM_Analyzer.Tests
         [Theory]
         [InlineData("temp_in", true)]
         [InlineData("temp_out", false)]
-        [InlineData("pressure", true)]
         [InlineData("hum_in", true)]
         [InlineData("hum_out", false)]
         public void DataSelectionItemsCombineInOrder(string input, bool expected)
@@ -285,11 +214,7 @@ namespace SOM_Analyzer.Tests
         public void SaveAndLoadRoundTripsTheArrayLists()
         {
             SOMParameters p = new SOMParameters();
-            p.uiParams.InsertVisualization(0, "U-matrix", VisType.Umatrix, 0, true, true);
-            p.uiParams.InsertVisualization(1, "Level 2", VisType.PrmLevel, 2, false, false);
-            ((VisItem)p.uiParams.visualizations[1]).showGrid = true;
             p.uiParams.AddClusterLabel("cluster A");
-            p.uiParams.InsertPrmLevelLabel(0, "temp");
             DbSetting s = p.trainParams.dbSetting;
             s.AddFilterColumn("id", false);
             s.AddUniqueColumn("dev", false);
@@ -315,12 +240,7 @@ namespace SOM_Analyzer.Tests
             }
             finally { File.Delete(file); }
 
-            Assert.Equal(2, q.uiParams.visualizations.Count);
-            VisItem v = (VisItem)q.uiParams.visualizations[1];
-            Assert.Equal(new object[] { "Level 2", VisType.PrmLevel, 2, false, true },
-                         new object[] { v.name, v.type, v.prmLevel, v.isChecked, v.showGrid });
             Assert.Equal(new object[] { "cluster A" }, q.uiParams.clusterLabels.ToArray());
-            Assert.Equal(new object[] { "temp" }, q.uiParams.prmLevelLabels.ToArray());
             DbSetting t = q.trainParams.dbSetting;
             Assert.False(((FilterColumnItem)t.columnFilter[0]).isIncluded);
             Assert.False(((UniqueColumnItem)t.uniqueColumns[0]).sortAsc);

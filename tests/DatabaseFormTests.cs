@@ -196,6 +196,11 @@ namespace SOM_Analyzer.Tests
             // vectors 11 and 12 (groups 10 % 3 = 1 and 11 % 3 = 2): every component is in [10 * group, 10 * group + 6)
             Func<int, int, int> group = (r, c) => (int)(double.Parse(h.Get(r, c), CultureInfo.InvariantCulture) / 10);
             Assert.Equal(new[] { 1, 1, 2, 2 }, new[] { group(0, 0), group(0, 1), group(1, 0), group(1, 1) });
+
+            // another table, Yes to losing the settings: all its rows, with no operation left on
+            Assert.Contains("settings", Answering(DialogResult.Yes, () => Select(b, "cbTableList", "train")));
+            Assert.Equal("60 data rows found (60 in preview) with dimension 4", Get<Label>(b, "lbTotalNofDataVectors").Text);
+            Assert.False(Get<Label>(b, "lbAdvActive").Visible);
         }
 
         // Unique column vec, effective column val indexed by prm, and the data dependency form's target:

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Data_Mediator;
 using MySql.Data.MySqlClient;
-using SOM_Interface_Managed;
 using Xunit;
 
 // The forms share one message loop and the engine's global state: one test at a time
@@ -102,29 +101,40 @@ namespace SOM_Analyzer.Tests
             return path;
         }
 
-        // Initializes the map from p.initParams and trains it with p's training sets as ProgressForm's CreateSOM
-        // worker drives the engine, then records the result as iteration 0, the map's source
-        public static void TrainAsProgressForm(SOMParameters p, SOMInterface somIf)
+        // File > New at the Manual level, then an xDim x yDim map of 'file' made by SOMCreationForm and ProgressForm:
+        // one training set (Gaussian, 20 epochs) and an iterator of one iteration from 'seed' (0: the engine picks it),
+        // which the SOM is created from and shown
+        public static void CreateSOM(MainForm main, string file, int xDim, int yDim, uint seed)
         {
-            somIf.SetInitParams(p.initParams.xDim, p.initParams.yDim, (int)p.initParams.topology, (int)p.initParams.neighFunc,
-                p.initParams.fileName, p.initParams.randomSeed, (int)p.initParams.initMethod, (int)p.initParams.prepMethod);
-            int steps = somIf.InitSOM(-1);
-            for (int i = 0; i < steps; i++)
-                Assert.Equal(0, somIf.InitSOM(i));
-            p.initParams.dataVectorsInEpoch = somIf.GetNofDataVectors();
-            foreach (TrainParams tt in p.trainSetAl)
-            {
-                somIf.SetTrainParams(tt.learnRate, (int)tt.learnFunc, tt.neighStart, tt.neighStop, p.trainParams.fileName,
-                    tt.trainLength, tt.trainLengthIsInEpochs);
-                somIf.TrainSOM(-1);
-                int k = 0, ret;
-                while ((ret = somIf.TrainSOM(k++)) != 0)
-                    Assert.True(ret > 0);
-            }
-            double qe = somIf.CalcQE(), te = somIf.CalcTE();
-            p.AddToIterResults(qe, te, qe, te, somIf.GetRandomSeed(), p.initParams.neighFunc, p.initParams.prepMethod,
-                p.initParams.xDim, p.initParams.yDim);
-            p.iterParams.somSourceIndex = 0;
+            if (Get<SOMParameters>(main, "somParams") != null)
+                main.CloseSOMConfig();
+            Get<AppParameters>(main, "appParams").somCreationAbstractionLevel = AbstractionLevel.Manual;
+            Click(main, "newSOMConfigToolStripMenuItem_Click");
+            SOMCreationForm cf = Get<SOMCreationForm>(Get<SOMCreationWizardForm>(main, "somProcess"), "somCreationForm");
+            Get<RadioButton>(cf, "rbFile").Checked = true;
+            Get<TextBox>(cf, "tbForTra").Text = Get<TextBox>(cf, "tbForAcc").Text = file;
+            Click(cf, "btProceed_Click");
+            Get<RadioButton>(cf, "rbSetSOMParamsManually").Checked = true;
+            Get<NumericUpDown>(cf, "nudSOMX").Value = xDim;
+            Get<NumericUpDown>(cf, "nudSOMY").Value = yDim;
+            Get<ComboBox>(cf, "cbNeighFunc").SelectedIndex = (int)NeighborhoodFunc.Gaussian;
+            Get<TextBox>(cf, "tbRandSeed").Text = seed.ToString();
+            Get<TextBox>(cf, "tbLearnRate").Text = "0.5";
+            Get<NumericUpDown>(cf, "nudNeighStart").Value = Math.Max(xDim, yDim) / 2;
+            Get<NumericUpDown>(cf, "nudNeighStop").Value = 1;
+            Get<TextBox>(cf, "tbTrainLength").Text = "20";
+            Click(cf, "btAddNewTrainSet_Click");
+            Click(cf, "btProceed_Click");
+            Get<RadioButton>(cf, "rbSetAccCritManually").Checked = true;
+            Get<CheckBox>(cf, "cbRandSeedIt").Checked = true;
+            Get<CheckBox>(cf, "cbNeighFuncIt").Checked = false;
+            Get<CheckBox>(cf, "cbPrepMethIt").Checked = false;
+            Get<CheckBox>(cf, "cbMapSizeIt").Checked = false;
+            Get<NumericUpDown>(cf, "nudNofIterations").Value = 1;
+            Click(cf, "btProceed_Click");
+            Click(cf, "btProceed_Click");   // Execute
+            Assert.True(WaitFor(() => Get<Button>(cf, "btFinished").Visible));
+            Click(cf, "btFinished_Click");
         }
 
         public static string TempDir()

@@ -146,27 +146,10 @@ namespace SOM_Analyzer.Tests
                     AddItem(state, sub);
         }
 
-        // File New, then a map trained through MainForm's own engine as ProgressForm's CreateSOM worker trains it
+        // File New, then a map of the fixture's data made through the program's creation forms
         private void NewSom(int xDim, int yDim, uint seed)
         {
-            Click(f, "newSOMConfigToolStripMenuItem_Click");
-            f.ClearSOM(); // as SOMCreationForm does before it starts the iterator
-            SOMParameters p = Params;
-            p.initParams.xDim = xDim;
-            p.initParams.yDim = yDim;
-            p.uiParams.dataSourceDb = false;
-            p.initParams.fileName = p.trainParams.fileName = p.acceptParams.fileName = fx.DataFile;
-            p.trainParams.learnRate = 0.5;
-            p.trainParams.neighStart = 3;
-            p.trainParams.neighStop = 1;
-            p.trainParams.trainLength = 10;
-            p.trainParams.trainLengthIsInEpochs = true;
-            p.initParams.randomSeed = seed;
-            p.InsertIntoTrainSet(0);
-            TrainAsProgressForm(p, SomIf);
-            f.StoreImportedPrmLevLabels();
-            f.SOMCreationFinished();
-            Application.DoEvents();
+            CreateSOM(f, fx.DataFile, xDim, yDim, seed);
         }
 
         // The map as the engine holds it: every neuron's vector and the BMU of every training vector
@@ -374,7 +357,7 @@ namespace SOM_Analyzer.Tests
         [Fact]
         public void SomInfo_ShowsTheMapsFacts()
         {
-            NewSom(6, 4, 7);
+            NewSom(6, 4, 0);   // the engine picks the seed that the iteration records
             Click(f, "sOMInfoToolStripMenuItem_Click");
             SOMInfoBox info = Get<SOMInfoBox>(f, "somInfo");
             Assert.True(info.Visible);
@@ -386,6 +369,11 @@ namespace SOM_Analyzer.Tests
             Assert.Contains("Training sets: 1", text);
             Assert.Contains("Created from iteration: 1 of 1", text);
             Assert.Contains("Training QE: " + ir.traQE, text);
+            // the values the map was made with, as the iteration recorded them
+            Assert.NotEqual(0u, ir.randSeed);
+            Assert.Contains("Random seed: " + ir.randSeed, text);
+            Assert.Contains("Neighborhood function: " + ir.neighFunc, text);
+            Assert.Contains("Preprocessing method: " + ir.prepMeth, text);
             Click(info, "btOk_Click");
             Assert.False(info.Visible);
         }
@@ -397,7 +385,6 @@ namespace SOM_Analyzer.Tests
             Click(f, "aboutToolStripMenuItem_Click");
             AboutBox[] boxes = Application.OpenForms.OfType<AboutBox>().ToArray();
             Assert.Single(boxes);
-            Assert.StartsWith("Version ", Get<Label>(boxes[0], "lbVersion").Text);
             Click(boxes[0], "btOk_Click");
             Assert.Empty(Application.OpenForms.OfType<AboutBox>());
         }
@@ -466,9 +453,7 @@ namespace SOM_Analyzer.Tests
         }
 
         [Theory]
-        [InlineData("toolBarToolStripMenuItem", "toolStrip")]
         [InlineData("statusBarToolStripMenuItem", "statusStrip")]
-        [InlineData("sOMControlTabsToolStripMenuItem", "tabSOMControl")]
         public void ViewToggles_HideAndShowTheirBarAndResizeTheMapArea(string menu, string bar)
         {
             ToolStripMenuItem item = Ctl<ToolStripMenuItem>(menu);

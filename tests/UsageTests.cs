@@ -12,7 +12,7 @@ using D = SOM_Analyzer.Tests.FormDriver;
 
 namespace SOM_Analyzer.Tests
 {
-    // One MainForm with a trained 6x4 SOM of three groups (3 dimensions), as SOMCreationFinished leaves it
+    // One MainForm with a 6x4 SOM of three groups (3 dimensions), made through the program's creation forms
     public sealed class UsageFixture : IDisposable
     {
         public readonly MainForm Main;
@@ -26,25 +26,7 @@ namespace SOM_Analyzer.Tests
             Main = new MainForm();
             Main.Show();
             Application.DoEvents();
-            D.Click(Main, "newSOMConfigToolStripMenuItem_Click");
-            SOMParameters p = D.Get<SOMParameters>(Main, "somParams");
-            p.uiParams.dataSourceDb = false;
-            p.initParams.xDim = 6;
-            p.initParams.yDim = 4;
-            p.initParams.fileName = p.trainParams.fileName = p.acceptParams.fileName = TrainFile;
-            p.trainParams.learnRate = 0.5;
-            p.trainParams.neighStart = 3;
-            p.trainParams.neighStop = 1;
-            p.trainParams.trainLength = 20;
-            p.trainParams.trainLengthIsInEpochs = true;
-            p.initParams.randomSeed = 1;
-            p.InsertIntoTrainSet(0);
-
-            Main.ClearSOM();   // as SOMCreationForm does before it creates the SOM
-            D.TrainAsProgressForm(p, D.Get<SOMInterface>(Main, "somIf"));
-            Main.StoreImportedPrmLevLabels();
-            Main.SOMCreationFinished();
-            Application.DoEvents();
+            D.CreateSOM(Main, TrainFile, 6, 4, 1);
 
             // 'usage': the rows of use.dat; 'live': a time stamp and the data, filled while the usage runs
             StringBuilder rows = new StringBuilder();
@@ -133,8 +115,9 @@ namespace SOM_Analyzer.Tests
             unsafe { fixed (float* p = v) return SomIf.FindBMU(p, null, v.Length); }
         }
 
-        // The database browser that a Select button opened: connect, pick the database and the table, Ok
-        private void SelectTable(SOMUsageForm u, string handler, string table, string sql, int filterOut = -1)
+        // The database browser that a Select button opened: connect, pick the database and the table, edit the
+        // SQL box's text with 'sql' and run it, Ok
+        private void SelectTable(SOMUsageForm u, string handler, string table, Func<string, string> sql, int filterOut = -1)
         {
             D.Click(u, handler);
             DbBrowserForm b = D.Get<DbBrowserForm>(u, "dbForm");
@@ -146,7 +129,7 @@ namespace SOM_Analyzer.Tests
             D.Get<ComboBox>(b, "cbTableList").SelectedItem = table;
             if (sql != null)
             {
-                D.Get<TextBox>(b, "tbSqlCmd").Text = sql;
+                D.Get<TextBox>(b, "tbSqlCmd").Text = sql(D.Get<TextBox>(b, "tbSqlCmd").Text);
                 D.Click(b, "btSqlExec_Click");
             }
             if (filterOut >= 0)   // Advanced Data Operations: uncheck a column in the column filter, Ok
@@ -224,15 +207,16 @@ namespace SOM_Analyzer.Tests
             Assert.Equal(30, Hits);
         }
 
-        // Online from a table sorted by a time stamp that is filtered out of the data: each row added to
-        // the table is sampled on the timer and put on the trajectory
+        // Online from a table sorted by a time stamp that is filtered out of the data, with the SQL that the
+        // browser suggests: each row added to the table is sampled on the timer and put on the trajectory once
         [Fact]
         public void Online_RowsAddedToTheTable_ArePickedUpOnTheTimer()
         {
             D.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
+            P.usageParams.dbSettingOnline.sqlCmd = "";   // as in a new configuration: the browser suggests the SQL
             SOMUsageForm u = OpenUsage();
             D.Get<RadioButton>(u, "rbOnlineAnalysis").Checked = true;
-            SelectTable(u, "btDbOnline_Click", "live", "SELECT ts, a, b, c FROM live WHERE ts > 0000 ORDER BY ts DESC", 0);
+            SelectTable(u, "btDbOnline_Click", "live", s => s.Replace("YourTable", "live").Replace("TimeStamp", "ts"), 0);
             D.Get<NumericUpDown>(u, "nudOnlineSampInt").Value = 0.1m;
             D.Click(u, "btOk_Click");
             Assert.True(P.uiParams.somRunning, string.Join("|", boxes));
@@ -249,7 +233,8 @@ namespace SOM_Analyzer.Tests
             Assert.Equal(3, Hits);
         }
 
-        // A data vector without components has no BMU: it is reported and the run goes on past it
+        // A data vector without components has no BMU: an error is shown, the run goes on past it and only
+        // the other vectors' BMUs are hit
         [Fact]
         public void VectorWithoutComponents_IsReportedAndSkipped()
         {
@@ -258,9 +243,12 @@ namespace SOM_Analyzer.Tests
             StartOfflineFile(f, false);
             D.Click(main, "btStart_Click");
             Assert.True(D.WaitFor(() => boxes.Any(b => b.Contains("All data was processed")), 10000), string.Join("|", boxes));
-            Assert.Contains(boxes, b => b.Contains("Test vector 2 has no components"));
+            Assert.Equal(2, boxes.Count);
             Assert.Equal(3, P.usageParams.currentIndex);
-            Assert.Equal(3, Hits);
+            int[] expected = new int[Vis.bmuHistogram.Length];
+            foreach (float v in new[] { 1f, 2f, 3f })
+                expected[ExpectedBmu(new[] { v, v, v })]++;
+            Assert.Equal(expected, Vis.bmuHistogram);
         }
 
         private string Use { get { return Path.Combine(fx.Dir, "use.dat"); } }
@@ -343,7 +331,7 @@ namespace SOM_Analyzer.Tests
             D.Sql("DELETE FROM `" + fx.Db + "`.live", "INSERT INTO `" + fx.Db + "`.live VALUES (1, 0.5, 0.5, 0.5)");
             SOMUsageForm u = OpenUsage();
             D.Get<RadioButton>(u, "rbOnlineAnalysis").Checked = true;
-            SelectTable(u, "btDbOnline_Click", "live", "SELECT ts, a, b, c FROM live WHERE ts > 0000 ORDER BY ts DESC");
+            SelectTable(u, "btDbOnline_Click", "live", s => "SELECT ts, a, b, c FROM live WHERE ts > 0000 ORDER BY ts DESC");
             D.Click(u, "btOk_Click");
             Assert.Contains(boxes, b => b.Contains("must match the dimension of the SOM (3)"));
             Assert.False(P.uiParams.somRunning);

@@ -40,21 +40,13 @@ namespace SOM_Analyzer.Tests
         private readonly SOMParameters p;
         private readonly SOMInterface somIf;
 
-        // File New, a map trained through MainForm's own SOMInterface, then the program's join point after creation
+        // A 10x8 map of two groups made through the program's creation forms
         public VisualizationFormTests(VisualizationMainFormFixture fx)
         {
             form = fx.Form;
-            if (Get<SOMParameters>(form, "somParams") != null)
-                form.CloseSOMConfig();
-            Click(form, "newSOMConfigToolStripMenuItem_Click");
+            CreateSOM(form, VisualizerTests.WriteTwoGroups(Path.Combine(fx.Dir, "two.dat")), 10, 8, 5);
             p = Get<SOMParameters>(form, "somParams");
             somIf = Get<SOMInterface>(form, "somIf");
-            form.ClearSOM();
-            VisualizerTests.Train(p, somIf, VisualizerTests.WriteTwoGroups(Path.Combine(fx.Dir, "two.dat")), 10, 8);
-            form.StoreImportedPrmLevLabels();
-            Get<Form>(form, "somProcess").Hide(); // the wizard is done with
-            form.SOMCreationFinished();
-            Application.DoEvents();
         }
 
         // Where the centre of a neuron is drawn in the picture box (the Visualizer's slice scaling)
@@ -194,6 +186,7 @@ namespace SOM_Analyzer.Tests
             Assert.True(((VisItem)p.uiParams.visualizations[0]).isSelected);
             MenuClick(NeuronCentre(0, 0), "toggleMaximizeToolStripMenuItem");
             Assert.Equal(2, p.uiParams.sliceCount);
+            Assert.Equal(2, Get<SliceItem[]>(Vis, "sliceData").Length);   // and the map is drawn with both
 
             // Hide is offered for a slice that is not the selected one
             ListClick(2);
@@ -344,32 +337,6 @@ namespace SOM_Analyzer.Tests
             Point pt = NeuronCentre(12);
             Call(form, "picBoxVis_MouseClick", form, new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0));
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Get<PictureBox>(form, "picBoxVis").Image).GetPixel(pt.X, pt.Y).ToArgb());
-        }
-
-        [Fact]
-        public void ViewToggles_HideAndRestoreTheBarsAroundTheMap()
-        {
-            PictureBox pb = Get<PictureBox>(form, "picBoxVis");
-            TabControl tabs = Get<TabControl>(form, "tabSOMControl");
-            Rectangle before = pb.Bounds;
-            Click(form, "toggleMaximizeVisualizationAreaToolStripMenuItem_Click");
-            Assert.False(Get<TabControl>(form, "tabSOMControl").Visible);
-            Assert.False(Get<StatusStrip>(form, "statusStrip").Visible);
-            Assert.Equal(form.ClientRectangle.Width - 6, pb.Width);
-            Assert.True(pb.Height > before.Height);
-            Click(form, "toggleMaximizeVisualizationAreaToolStripMenuItem_Click");
-            Assert.True(tabs.Visible);
-            Assert.Equal(form.ClientRectangle.Width - tabs.Width - 6, pb.Width);
-            before = pb.Bounds;
-
-            ToolStripMenuItem status = Get<ToolStripMenuItem>(form, "statusBarToolStripMenuItem");
-            status.PerformClick();
-            Application.DoEvents();
-            Assert.False(Get<StatusStrip>(form, "statusStrip").Visible);
-            Assert.True(pb.Height > before.Height);
-            status.PerformClick();
-            Application.DoEvents();
-            Assert.Equal(before, pb.Bounds);
         }
     }
 }

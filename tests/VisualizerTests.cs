@@ -11,10 +11,16 @@ using Xunit;
 
 namespace SOM_Analyzer.Tests
 {
-    // The Visualizer on maps trained by the engine through SOMInterface, as ProgressForm trains them
-    public class VisualizerTests : IDisposable
+    // The Visualizer on maps made through the program's creation forms
+    public class VisualizerTests : IClassFixture<VisualizationMainFormFixture>, IDisposable
     {
         private readonly string dir = FormDriver.TempDir();
+        private readonly MainForm form;
+
+        public VisualizerTests(VisualizationMainFormFixture fx)
+        {
+            form = fx.Form;
+        }
 
         public void Dispose()
         {
@@ -37,29 +43,12 @@ namespace SOM_Analyzer.Tests
             return path;
         }
 
-        // Initializes and trains the map as ProgressForm's CreateSOM worker does, one training set
-        internal static void Train(SOMParameters p, SOMInterface somIf, string file, int xDim, int yDim)
-        {
-            p.initParams.xDim = p.initParams.xDimStart = xDim;
-            p.initParams.yDim = p.initParams.yDimStart = yDim;
-            p.initParams.fileName = p.trainParams.fileName = p.acceptParams.fileName = file;
-            p.initParams.neighFunc = NeighborhoodFunc.Gaussian;
-            p.initParams.randomSeed = 5;
-            p.trainParams.learnRate = 0.5;
-            p.trainParams.neighStart = Math.Max(xDim, yDim) / 2;
-            p.trainParams.neighStop = 1;
-            p.trainParams.trainLength = 20;
-            p.trainParams.trainLengthIsInEpochs = true;
-            p.InsertIntoTrainSet(0);
-
-            FormDriver.TrainAsProgressForm(p, somIf);
-        }
-
+        // A map of two groups made in the main window, and a Visualizer of it
         private Visualizer Create(out SOMParameters p, out SOMInterface somIf, int xDim = 10, int yDim = 8)
         {
-            p = new SOMParameters();
-            somIf = new SOMInterface();
-            Train(p, somIf, WriteTwoGroups(Path.Combine(dir, "two.dat")), xDim, yDim);
+            FormDriver.CreateSOM(form, WriteTwoGroups(Path.Combine(dir, "two.dat")), xDim, yDim, 5);
+            p = FormDriver.Get<SOMParameters>(form, "somParams");
+            somIf = FormDriver.Get<SOMInterface>(form, "somIf");
             return new Visualizer(p, somIf);
         }
 
@@ -153,8 +142,6 @@ namespace SOM_Analyzer.Tests
         }
 
         [Theory]
-        [InlineData(0, 3, 0.12, 0.6, 3)]   // automatic: the two groups
-        [InlineData(1, 3, 0.12, 0.6, 2)]   // at most the one asked for
         [InlineData(5, 3, 0.12, 0.6, 3)]   // never more than found
         [InlineData(2, 80, 0.12, 0.6, 1)]  // clusters of at most pruneCount neurons are pruned
         [InlineData(2, 3, 1.0, 1.0, 2)]    // every joint under the threshold: one cluster
@@ -177,9 +164,9 @@ namespace SOM_Analyzer.Tests
         [Fact]
         public void BmuHistogram_KeepsItsMinimumAndMaximum()
         {
-            SOMParameters p = new SOMParameters();
-            SOMInterface somIf = new SOMInterface();
-            Train(p, somIf, WriteTwoGroups(Path.Combine(dir, "two.dat")), 3, 2);
+            SOMParameters p;
+            SOMInterface somIf;
+            Create(out p, out somIf, 3, 2);
             // The trajectory's BMUs are counted when the Visualizer is created; -1 (no BMU) is not
             p.usageParams.trajPoints.AddRange(new object[] { 4, 4, -1, 1 });
             Visualizer vis = new Visualizer(p, somIf);

@@ -29,7 +29,6 @@ namespace SOM_Analyzer
         private void InitializeComponent()
         {
             this.lbName = new System.Windows.Forms.Label();
-            this.lbVersion = new System.Windows.Forms.Label();
             this.btOk = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -42,15 +41,6 @@ namespace SOM_Analyzer
             this.lbName.TabIndex = 0;
             this.lbName.Text = "SOM Analyzer";
             this.lbName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lbVersion
-            // 
-            this.lbVersion.Location = new System.Drawing.Point(12, 50);
-            this.lbVersion.Name = "lbVersion";
-            this.lbVersion.Size = new System.Drawing.Size(270, 20);
-            this.lbVersion.TabIndex = 1;
-            this.lbVersion.Text = "Version";
-            this.lbVersion.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // btOk
             // 
@@ -71,7 +61,6 @@ namespace SOM_Analyzer
             this.CancelButton = this.btOk;
             this.ClientSize = new System.Drawing.Size(294, 120);
             this.Controls.Add(this.btOk);
-            this.Controls.Add(this.lbVersion);
             this.Controls.Add(this.lbName);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -86,7 +75,6 @@ namespace SOM_Analyzer
         #endregion
 
         private System.Windows.Forms.Label lbName;
-        private System.Windows.Forms.Label lbVersion;
         private System.Windows.Forms.Button btOk;
     }
 }

@@ -11,7 +11,6 @@ namespace SOM_Analyzer
         public AboutBox()
         {
             InitializeComponent();
-            lbVersion.Text = "Version " + typeof(AboutBox).Assembly.GetName().Version;
         }
 
         /// <summary>

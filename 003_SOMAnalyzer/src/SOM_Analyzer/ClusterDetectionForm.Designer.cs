@@ -89,7 +89,6 @@ namespace SOM_Analyzer
             this.nudClusterCount.Name = "nudClusterCount";
             this.nudClusterCount.Size = new System.Drawing.Size(65, 20);
             this.nudClusterCount.TabIndex = 1;
-            this.nudClusterCount.ValueChanged += new System.EventHandler(this.nudClusterCount_ValueChanged);
             // 
             // lbPruneCount
             // 

@@ -33,41 +33,11 @@ namespace SOM_Analyzer
 
             //Show the accepted cluster detection parameters.
             UIParams ui = _somParams.uiParams;
-            SetValue(nudClusterCount, ui.clusterDetCount);
-            SetValue(nudPruneCount, ui.clusterPruneCount);
-            SetValue(nudDistThreshold, ui.clusterDistThreshold);
-            SetValue(nudDistAmount, ui.clusterDistAmount);
+            nudClusterCount.Value = ui.clusterDetCount;
+            nudPruneCount.Value = ui.clusterPruneCount;
+            nudDistThreshold.Value = (decimal)ui.clusterDistThreshold;
+            nudDistAmount.Value = (decimal)ui.clusterDistAmount;
             cbShowLabels.Checked = ui.clusterDetShowLabels;
-            UpdateEnabled();
-        }
-
-        /// <summary>
-        /// Sets a numeric box, keeping the value within its range.
-        /// </summary>
-        private static void SetValue(NumericUpDown nud, double value)
-        {
-            decimal v = (decimal)value;
-            if (v < nud.Minimum)
-            {
-                v = nud.Minimum;
-            }
-            if (v > nud.Maximum)
-            {
-                v = nud.Maximum;
-            }
-            nud.Value = v;
-        }
-
-        /// <summary>
-        /// The prune count and distances only matter when the cluster count is given
-        /// (automatic detection uses its own values).
-        /// </summary>
-        private void UpdateEnabled()
-        {
-            bool manual = nudClusterCount.Value > 0;
-            nudPruneCount.Enabled = manual;
-            nudDistThreshold.Enabled = manual;
-            nudDistAmount.Enabled = manual;
         }
 
         /// <summary>
@@ -92,7 +62,7 @@ namespace SOM_Analyzer
             {
                 return;
             }
-            Bitmap bmp = new Bitmap(Math.Max(1, picPreview.Width), Math.Max(1, picPreview.Height));
+            Bitmap bmp = new Bitmap(picPreview.Width, picPreview.Height);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(_somParams.uiParams.visColors.background.GetCol);
@@ -161,11 +131,6 @@ namespace SOM_Analyzer
         private void btCancel_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void nudClusterCount_ValueChanged(object sender, EventArgs e)
-        {
-            UpdateEnabled();
         }
 
         private void cbShowLabels_CheckedChanged(object sender, EventArgs e)

@@ -32,8 +32,7 @@ namespace SOM_Analyzer
 
             for (int i = 1; i < _clusterCount; i++)
             {
-                string label = (i - 1 < _labels.Count) ? (string)_labels[i - 1] : "C" + i;
-                dgvLabels.Rows.Add(i.ToString(), label);
+                dgvLabels.Rows.Add(i.ToString(), (string)_labels[i - 1]);
             }
         }
 
@@ -49,10 +48,6 @@ namespace SOM_Analyzer
             {
                 object value = dgvLabels.Rows[i - 1].Cells[1].Value;
                 string label = (value == null) ? "" : value.ToString();
-                while (_labels.Count < i)
-                {
-                    _labels.Add("C" + (_labels.Count + 1));
-                }
                 _labels[i - 1] = label;
             }
 
@@ -60,7 +55,7 @@ namespace SOM_Analyzer
             {
                 ((MainForm)Owner).ClusterLabelsFinished();
             }
-            else if (Owner is ClusterDetectionForm)
+            else
             {
                 ((ClusterDetectionForm)Owner).ClusterLabelsFinished();
             }

@@ -48,7 +48,7 @@ namespace SOM_Analyzer
                 Text = "Parameter Level Label";
                 lbPrompt.Text = "Label of the parameter level:";
             }
-            tbLabel.Text = currentText ?? "";
+            tbLabel.Text = currentText;
             tbLabel.SelectAll();
         }
 

@@ -434,6 +434,7 @@ namespace SOM_Analyzer
 		{
 			toggleMaximizeSelectedVisualizationToolStripMenuItem_Click(null, null);
 			clbVisualizations.SetSelected(selectedVisualization, true);
+			DrawSOM();
 		}
 
 		private void MainForm_MouseMove(object sender, MouseEventArgs e)

@@ -631,7 +631,7 @@ namespace SOM_Analyzer
                 if(_somParams.usageParams.dbSettingOnline.sqlCmd == "")
                 {
                     _somParams.usageParams.dbSettingOnline.sqlCmd = "SELECT * " +
-                        "FROM YourTable WHERE TimeStamp > [time_to_start_from] ORDER BY TimeStamp DESC";
+                        "FROM YourTable WHERE TimeStamp > 0000 ORDER BY TimeStamp DESC";
                     isSqlCmdEmpty = true;
                 }
                 _usageData.SetDbSetting(ref _somParams.usageParams.dbSettingOnline);

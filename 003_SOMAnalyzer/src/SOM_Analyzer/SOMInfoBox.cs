@@ -30,19 +30,19 @@ namespace SOM_Analyzer
         private static string BuildInfo(SOMParameters somParams, int dataDimension)
         {
             StringBuilder sb = new StringBuilder();
-            if (somParams == null)
-            {
-                sb.AppendLine("No SOM configuration.");
-                return sb.ToString();
-            }
-
             InitParams init = somParams.initParams;
+            int index = somParams.iterParams.somSourceIndex;
+            IteratorResults ir = null;
+            if (index >= 0 && index < somParams.iterResAl.Count)
+                ir = (IteratorResults)somParams.iterResAl[index];
+
+            // A SOM created from an iteration used that iteration's values (see ProgressForm)
             sb.AppendLine("Map size: " + init.xDim + " x " + init.yDim);
             sb.AppendLine("Topology: " + init.topology);
-            sb.AppendLine("Neighborhood function: " + init.neighFunc);
+            sb.AppendLine("Neighborhood function: " + (ir == null ? init.neighFunc : ir.neighFunc));
             sb.AppendLine("Initialization method: " + init.initMethod);
-            sb.AppendLine("Preprocessing method: " + init.prepMethod);
-            sb.AppendLine("Random seed: " + init.randomSeed);
+            sb.AppendLine("Preprocessing method: " + (ir == null ? init.prepMethod : ir.prepMeth));
+            sb.AppendLine("Random seed: " + (ir == null ? init.randomSeed : ir.randSeed));
             sb.AppendLine("Data dimension: " + dataDimension);
             sb.AppendLine();
 
@@ -63,10 +63,8 @@ namespace SOM_Analyzer
             }
             sb.AppendLine();
 
-            int index = somParams.iterParams.somSourceIndex;
-            if (index >= 0 && index < somParams.iterResAl.Count)
+            if (ir != null)
             {
-                IteratorResults ir = (IteratorResults)somParams.iterResAl[index];
                 sb.AppendLine("Created from iteration: " + (index + 1) + " of " + somParams.iterResAl.Count);
                 sb.AppendLine("Training QE: " + ir.traQE);
                 sb.AppendLine("Training TE: " + ir.traTE);
@@ -85,7 +83,7 @@ namespace SOM_Analyzer
         /// </summary>
         private static string DataSource(bool fromDb, string fileName, DbSetting dbSetting)
         {
-            if (fromDb && dbSetting != null)
+            if (fromDb)
             {
                 return "database " + dbSetting.dbName + ", table " + dbSetting.tableName +
                     (dbSetting.dbServer == "" ? "" : " on " + dbSetting.dbServer);

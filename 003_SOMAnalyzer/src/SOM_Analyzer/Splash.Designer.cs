@@ -29,7 +29,6 @@ namespace SOM_Analyzer
         private void InitializeComponent()
         {
             this.lbName = new System.Windows.Forms.Label();
-            this.lbVersion = new System.Windows.Forms.Label();
             this.lbLoading = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -42,15 +41,6 @@ namespace SOM_Analyzer
             this.lbName.TabIndex = 0;
             this.lbName.Text = "SOM Analyzer";
             this.lbName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lbVersion
-            // 
-            this.lbVersion.Location = new System.Drawing.Point(12, 95);
-            this.lbVersion.Name = "lbVersion";
-            this.lbVersion.Size = new System.Drawing.Size(376, 20);
-            this.lbVersion.TabIndex = 1;
-            this.lbVersion.Text = "Version";
-            this.lbVersion.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // lbLoading
             // 
@@ -68,7 +58,6 @@ namespace SOM_Analyzer
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 200);
             this.Controls.Add(this.lbLoading);
-            this.Controls.Add(this.lbVersion);
             this.Controls.Add(this.lbName);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "Splash";
@@ -82,7 +71,6 @@ namespace SOM_Analyzer
         #endregion
 
         private System.Windows.Forms.Label lbName;
-        private System.Windows.Forms.Label lbVersion;
         private System.Windows.Forms.Label lbLoading;
     }
 }

@@ -12,7 +12,6 @@ namespace SOM_Analyzer
         public Splash()
         {
             InitializeComponent();
-            lbVersion.Text = "Version " + typeof(Splash).Assembly.GetName().Version;
         }
     }
 }

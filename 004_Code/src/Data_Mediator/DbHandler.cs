@@ -331,6 +331,8 @@ namespace Data_Mediator
 			this._dbSetting.nofFilteredColumns = 0;
 			this._dbSetting.advSqlCmd = "";
 			this._dbSetting.rowFormation = AdvOpRowFormation.NormalWithoutJoin;
+			this._dbSetting.rowStart = -1;
+			this._dbSetting.rowEnd = -1;
 
 			this.advDataInfo.ResetAll();
 		}

@@ -2224,6 +2224,7 @@ namespace SOM_Analyzer
 		{
 			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 			{
+				Hide();
 				((SOMCreationWizardForm)Owner).Close();
 			}
 			else
