@@ -68,15 +68,6 @@ namespace SOM_Analyzer.Tests
             return Get<TabControl>(wiz, "tabWizard").SelectedTab.Text;
         }
 
-        // The data tab: training and acceptance files, then Ok/Proceed
-        private void SelectFiles(SOMCreationForm cf, string tra, string acc)
-        {
-            Get<RadioButton>(cf, "rbFile").Checked = true;
-            Get<TextBox>(cf, "tbForTra").Text = tra;
-            Get<TextBox>(cf, "tbForAcc").Text = acc;
-            Click(cf, "btProceed_Click");
-        }
-
         private void AssertSOMShown(int dim)
         {
             Assert.True(WaitFor(() => Params.iterParams.somSourceIndex >= 0 &&

@@ -101,6 +101,15 @@ namespace SOM_Analyzer.Tests
             return path;
         }
 
+        // The creation form's data tab: training and acceptance files, then Ok/Proceed
+        public static void SelectFiles(SOMCreationForm cf, string tra, string acc)
+        {
+            Get<RadioButton>(cf, "rbFile").Checked = true;
+            Get<TextBox>(cf, "tbForTra").Text = tra;
+            Get<TextBox>(cf, "tbForAcc").Text = acc;
+            Click(cf, "btProceed_Click");
+        }
+
         // File > New at the Manual level, then an xDim x yDim map of 'file' made by SOMCreationForm and ProgressForm:
         // one training set (Gaussian, 20 epochs) and an iterator of one iteration from 'seed' (0: the engine picks it),
         // which the SOM is created from and shown
@@ -111,9 +120,7 @@ namespace SOM_Analyzer.Tests
             Get<AppParameters>(main, "appParams").somCreationAbstractionLevel = AbstractionLevel.Manual;
             Click(main, "newSOMConfigToolStripMenuItem_Click");
             SOMCreationForm cf = Get<SOMCreationForm>(Get<SOMCreationWizardForm>(main, "somProcess"), "somCreationForm");
-            Get<RadioButton>(cf, "rbFile").Checked = true;
-            Get<TextBox>(cf, "tbForTra").Text = Get<TextBox>(cf, "tbForAcc").Text = file;
-            Click(cf, "btProceed_Click");
+            SelectFiles(cf, file, file);
             Get<RadioButton>(cf, "rbSetSOMParamsManually").Checked = true;
             Get<NumericUpDown>(cf, "nudSOMX").Value = xDim;
             Get<NumericUpDown>(cf, "nudSOMY").Value = yDim;
