@@ -199,7 +199,7 @@ namespace SOM_Analyzer.Tests
         }
 
         // Manual settings up to the iterator tab: one training set, the given mutations, 8 iterations
-        private SOMCreationForm ManualToIterator(bool prepOnly, PrepMethod prep, bool neighPrep, bool seed)
+        private SOMCreationForm ManualToIterator(bool prepOnly, PrepMethod prep, bool neighPrep, bool seed, bool mapSize = true)
         {
             SOMCreationForm cf = CreationForm(NewConfig(AbstractionLevel.Manual));
             SelectFiles(cf, fx.Tra, fx.Acc);
@@ -216,7 +216,7 @@ namespace SOM_Analyzer.Tests
             Get<CheckBox>(cf, "cbNeighFuncIt").Checked = neighPrep;
             Get<CheckBox>(cf, "cbPrepMethIt").Checked = neighPrep;
             Get<CheckBox>(cf, "cbPrepMethOnlyIt").Checked = prepOnly;
-            Get<CheckBox>(cf, "cbMapSizeIt").Checked = true;
+            Get<CheckBox>(cf, "cbMapSizeIt").Checked = mapSize;
             Get<NumericUpDown>(cf, "nudMutateMapSizeX").Value = 12;
             Get<NumericUpDown>(cf, "nudMutateMapSizeY").Value = 11;
             Get<NumericUpDown>(cf, "nudNofIterations").Value = 8;
@@ -233,27 +233,28 @@ namespace SOM_Analyzer.Tests
 
         // The iterator goes through neighbourhood x preprocessing; after each full cycle a new seed and a larger map
         [Theory]
-        [InlineData(true, PrepMethod.Variance, true, "GV GR BV BR GV GR BV BR", 4)]
-        [InlineData(false, PrepMethod.None, true, "GN GV GR BN BV BR GN GV", 6)]
-        [InlineData(false, PrepMethod.Variance, false, "GV GV GV GV GV GV GV GV", 1)]
-        public void Iterator_MutatesPrepNeighbourhoodThenSeedAndMapSize(bool prepOnly, PrepMethod prep, bool neighPrep, string cycle, int cycleLength)
+        [InlineData(true, PrepMethod.Variance, true, true, "GV GR BV BR GV GR BV BR", 4)]
+        [InlineData(false, PrepMethod.None, true, true, "GN GV GR BN BV BR GN GV", 6)]
+        [InlineData(false, PrepMethod.Variance, false, true, "GV GV GV GV GV GV GV GV", 1)]
+        [InlineData(false, PrepMethod.Variance, false, false, "GV GV GV GV GV GV GV GV", 1)]
+        public void Iterator_MutatesPrepNeighbourhoodThenSeedAndMapSize(bool prepOnly, PrepMethod prep, bool neighPrep, bool seed, string cycle, int cycleLength)
         {
-            Execute(ManualToIterator(prepOnly, prep, neighPrep, true), 8);
+            Execute(ManualToIterator(prepOnly, prep, neighPrep, seed), 8);
             var its = Params.iterResAl.Cast<IteratorResults>().ToList();
             Assert.Equal(cycle, string.Join(" ", its.Select(ir => ir.neighFunc.ToString().Substring(0, 1) + ir.prepMeth.ToString().Substring(0, 1))));
             for (int k = 1; k < its.Count; k++)
             {
                 int cycleStart = k - k % cycleLength;
-                Assert.Equal(cycleStart == k, its[k].randSeed != its[k - 1].randSeed);
-                // the map grows from the start size towards the end size, by the index of the iteration before the cycle
-                Assert.Equal(cycleStart == 0 ? 4 : (int)Math.Round(4 + (12 - 4) * (cycleStart - 1) / 8.0), its[k].mapX);
+                Assert.Equal(seed && cycleStart == k, its[k].randSeed != its[k - 1].randSeed);
+                // the map grows from the start size to the end size, by the index of the iteration that starts the cycle
+                Assert.Equal((int)Math.Round(4 + (12 - 4) * cycleStart / 7.0), its[k].mapX);
             }
         }
 
         [Fact]
         public void Iterator_WithNothingToMutateRunsOnceAndCreatesTheSOM()
         {
-            SOMCreationForm cf = ManualToIterator(false, PrepMethod.Variance, false, false);
+            SOMCreationForm cf = ManualToIterator(false, PrepMethod.Variance, false, false, false);
             Execute(cf, 1);
             Assert.True(WaitFor(() => Get<Button>(cf, "btFinished").Visible));
             Assert.Equal(0, Params.iterParams.somSourceIndex);

@@ -26,16 +26,17 @@ namespace SOM_Interface_Managed
                 som.SOMIfDelete(somIf);
                 som.Free((void*)somIf);
             }
+            if (bmu != null)
+                som.Free((void*)bmu);
 
             somIf = null;
+            bmu = null;
         }
 
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                Release();
-            }
+            // Native memory is released whether disposed or finalized
+            Release();
         }
 
         public void Dispose()
@@ -51,8 +52,11 @@ namespace SOM_Interface_Managed
                 som.SOMIfDelete(somIf);
                 som.Free((void*)somIf);
             }
+            if (bmu != null)
+                som.Free((void*)bmu);
 
             somIf = null;
+            bmu = null;
         }
         
         public unsafe void SetInitParams(int xDim, int yDim, int topology, int neigh, string initFile, uint randSeed, int initType, int prepMethod)
@@ -221,7 +225,9 @@ namespace SOM_Interface_Managed
             System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(dataFile);
             sc_param1 = (sbyte*)tmp2.ToPointer();
 
-            if (som.SOMIfLoadDataFile(somIf, sc_param1) != 0)
+            int ret = som.SOMIfLoadDataFile(somIf, sc_param1);
+            Marshal.FreeHGlobal(tmp2);
+            if (ret != 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
                 return -2;
@@ -236,7 +242,9 @@ namespace SOM_Interface_Managed
             System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
             sc_param1 = (sbyte*)tmp2.ToPointer();
 
-            if (som.SOMIfInit(somIf, sc_param1, -1) < 0)
+            int ret = som.SOMIfInit(somIf, sc_param1, -1);
+            Marshal.FreeHGlobal(tmp2);
+            if (ret < 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
                 return -2;
@@ -251,7 +259,9 @@ namespace SOM_Interface_Managed
             System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
             sc_param1 = (sbyte*)tmp2.ToPointer();
 
-            if (som.SOMIfSave(somIf, sc_param1) != 0)
+            int ret = som.SOMIfSave(somIf, sc_param1);
+            Marshal.FreeHGlobal(tmp2);
+            if (ret != 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
                 return -2;

@@ -106,6 +106,7 @@ namespace SOM_Analyzer
         {
             ClusterLabelsForm clusterLabels = new ClusterLabelsForm(false, _vis.TempClusterCount, _vis.tempClusterLabels);
             clusterLabels.ShowDialog(this);
+            clusterLabels.Dispose();
         }
 
         /// <summary>

@@ -262,6 +262,7 @@ namespace SOM_Analyzer
 			{
 				Graphics g = Graphics.FromImage(somVisBitmap);
 				vis.DrawSliceSelector(g, selectedSlice, true);
+				g.Dispose();
 				picBoxVis.Image = somVisBitmap;
 			}
 		}

@@ -523,8 +523,10 @@ namespace SOM_Analyzer
 
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                if(openFileDialog.OpenFile() != null)
+                System.IO.Stream fileStream = openFileDialog.OpenFile();
+                if(fileStream != null)
                 {
+                    fileStream.Close();
                     tbFileOffline.Text = openFileDialog.FileName;
                 }
             }

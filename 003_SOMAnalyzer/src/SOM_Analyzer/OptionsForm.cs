@@ -107,7 +107,7 @@ namespace SOM_Analyzer
                     break;
                 default:
                     MessageBox.Show("Unknown abstraction level value [" +
-                        _appParams.somCreationAbstractionLevel + "] found in configuration.",
+                        abstLevel + "] found in configuration.",
                         "Internal error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
             }

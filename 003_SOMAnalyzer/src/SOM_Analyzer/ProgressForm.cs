@@ -266,7 +266,8 @@ namespace SOM_Analyzer
                 int nofIterations = p._somParams.iterParams.nofIterations;
                 if(!p._somParams.iterParams.mutateRandSeed &&
                     !p._somParams.iterParams.mutateNeighFunc &&
-                    !p._somParams.iterParams.mutatePrepMethod)
+                    !p._somParams.iterParams.mutatePrepMethod &&
+                    !p._somParams.iterParams.mutateMapSize)
                     nofIterations = 1;
                 int nofAllTasks = nofIterations * stepsInSingleIterator;
                 iterNo = 0;
@@ -398,14 +399,14 @@ namespace SOM_Analyzer
                     {
                         if (p._somParams.iterParams.mutateRandSeed)
                             userRandSeed = 0;
-                        if (p._somParams.iterParams.mutateMapSize)
+                        if (p._somParams.iterParams.mutateMapSize && iterNo + 1 < nofIterations)
                         {
                             mapX = (int)Math.Round(p._somParams.initParams.xDimStart +
                                 ((double)p._somParams.iterParams.mutateMapX - p._somParams.initParams.xDimStart)
-                                * iterNo / nofIterations);
+                                * (iterNo + 1) / (nofIterations - 1));
                             mapY = (int)Math.Round(p._somParams.initParams.yDimStart +
                                 ((double)p._somParams.iterParams.mutateMapY - p._somParams.initParams.yDimStart)
-                                * iterNo / nofIterations);
+                                * (iterNo + 1) / (nofIterations - 1));
                         }
                     }
                     if (p._somParams.iterParams.mutateNeighFunc && mutatePrepMethodBinary <= 0)

@@ -508,6 +508,8 @@ namespace SOM_Analyzer
 			// From close button in upper right corner...
 			if (btCancel.Visible == true)
 			{
+				// ... which in Manual only hides the wizard shown by a Detect button, as Cancel does
+				e.Cancel = Visible && _somParams.appParams.somCreationAbstractionLevel == AbstractionLevel.Manual;
 				btCancel_Click(null, null);
 				base.OnClosing(e);
 			}

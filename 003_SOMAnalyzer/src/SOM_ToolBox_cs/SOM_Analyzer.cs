@@ -46,6 +46,7 @@ namespace SOM_Analyzer
                           toolStripLbTrajInfoValue.Text = "N/A";
                       }
                   }
+	              graph.Dispose();
 	              picBoxVis.Image = somVisBitmap;
                   CheckIfLicenseExpired(false);
              }
@@ -572,6 +573,7 @@ namespace SOM_Analyzer
                 selectedSlice = selSlice;
                 Graphics graph = Graphics.FromImage(somVisBitmap);
                 vis.DrawSliceSelector(graph, selSlice, false);
+                graph.Dispose();
                 picBoxVis.Image = somVisBitmap;
 
                 visItem = (VisItem)somParams.uiParams.visualizations[k];

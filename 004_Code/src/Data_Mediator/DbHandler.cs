@@ -463,6 +463,7 @@ namespace Data_Mediator
 			{
 				MessageBox.Show("Error connecting to the server: " + ex.Message,
 				                "Bummer!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				connPri.Close();
 				connPri = null;
 				connSec = null;
 				return false;
@@ -564,6 +565,7 @@ namespace Data_Mediator
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			opStatus = "";
+			bool success = true;
 			
 			if (_dbSetting.userId != "" && _dbSetting.dbName != "" && _dbSetting.tableName != "")
 			{
@@ -587,7 +589,7 @@ namespace Data_Mediator
 					}
 
 					if (processAll)
-						ProcessAll(false);
+						success = ProcessAll(false);
 				}
 				else
 				{
@@ -597,13 +599,13 @@ namespace Data_Mediator
 					}
 					else
 					{
-						ExecSql(_dbSetting.sqlCmd, false);
+						success = ExecSql(_dbSetting.sqlCmd, false);
 					}
 				}
 			}
 
 			Cursor.Current = Cursors.Default;
-			return true;	
+			return success;	
 		}
 
 		public bool LoadSecData()
@@ -625,7 +627,7 @@ namespace Data_Mediator
 			if (startIndex > 0)
 				onlineDbFetchSortColumn = onlineDbFetchSortColumn.Remove(startIndex);
 
-			onlineDbFetchLimit = Convert.ToUInt64(dtPri.Rows[0][onlineDbFetchSortColumn]);
+			onlineDbFetchLimit = dtPri.Rows.Count > 0 ? Convert.ToUInt64(dtPri.Rows[0][onlineDbFetchSortColumn]) : 0;
 			onlineSqlCmd = _dbSetting.sqlCmd.Replace("0000", onlineDbFetchLimit.ToString());
 			return true;
 		}
@@ -937,7 +939,7 @@ namespace Data_Mediator
 			// Check if the query has a clause that needs to be maintained intact.
 			int ind;
 			string userSql = _dbSetting.sqlCmd;
-			if ((ind = userSql.ToUpper().IndexOf(" LIMIT ")) >= 0)
+			if (_dbSetting.userSqlExecuted && (ind = userSql.ToUpper().IndexOf(" LIMIT ")) >= 0)
 			{
 				clauseStr = userSql.Substring(ind);
 				userSql = selStr = userSql.Substring(0, ind);

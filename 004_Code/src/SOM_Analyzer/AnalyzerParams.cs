@@ -118,6 +118,7 @@ namespace Data_Mediator
 
             for (int i = 0; i < nofExtItems; i++)
             {
+                errorStr = "";
                 match = CheckMatchElement(str, i, ((ParseItem)parseItems[i]).expOffset, ref errorStr);
                 if (errorStr != "")
                 {
@@ -771,6 +772,15 @@ namespace Data_Mediator
         public bool useJoinOpSuffix;
         public System.Collections.ArrayList dataSelectionItems = new System.Collections.ArrayList();
 
+        // Copy with its own list of rules (the rules are replaced, never changed in place)
+        public DataContextItem Clone()
+        {
+            DataContextItem tmp = (DataContextItem)this.MemberwiseClone();
+
+            tmp.dataSelectionItems = (System.Collections.ArrayList)dataSelectionItems.Clone();
+            return tmp;
+        }
+
         public string GetDataSelectionItemAsString(int index)
         {
             DataSelectionItem item = (DataSelectionItem)dataSelectionItems[index];
@@ -876,6 +886,18 @@ namespace Data_Mediator
         {
             return (EffectiveColumnItem)this.MemberwiseClone();
         }
+
+        // Deep copy: own selection rules and data contexts
+        public EffectiveColumnItem Clone()
+        {
+            EffectiveColumnItem tmp = ShallowCopy();
+
+            tmp.generalDataSelectionRules = generalDataSelectionRules.Clone();
+            tmp.dataContexts = new System.Collections.ArrayList();
+            foreach (DataContextItem context in dataContexts)
+                tmp.dataContexts.Add(context.Clone());
+            return tmp;
+        }
     }
 
 
@@ -954,10 +976,21 @@ namespace Data_Mediator
             DbSetting tmp = new DbSetting();
 
             tmp = ShallowCopy();
-            tmp.columnFilter = (System.Collections.ArrayList) columnFilter.Clone();
-            tmp.uniqueColumns = (System.Collections.ArrayList) uniqueColumns.Clone();
-            tmp.constantColumns = (System.Collections.ArrayList) constantColumns.Clone();
-            tmp.effectiveColumns = (System.Collections.ArrayList) effectiveColumns.Clone();
+            tmp.columnFilter = new System.Collections.ArrayList();
+            foreach (FilterColumnItem item in columnFilter)
+                tmp.AddFilterColumn(item.name, item.isIncluded);
+            tmp.uniqueColumns = new System.Collections.ArrayList();
+            foreach (UniqueColumnItem item in uniqueColumns)
+                tmp.AddUniqueColumn(item.name, item.sortAsc);
+            tmp.constantColumns = new System.Collections.ArrayList();
+            foreach (ConstantColumnItem item in constantColumns)
+            {
+                tmp.AddConstantColumn(item.name, item.constValue);
+                ((ConstantColumnItem) tmp.constantColumns[tmp.constantColumns.Count - 1]).requireOnTarget = item.requireOnTarget;
+            }
+            tmp.effectiveColumns = new System.Collections.ArrayList();
+            foreach (EffectiveColumnItem item in effectiveColumns)
+                tmp.effectiveColumns.Add(item.Clone());
 
             return tmp;
         }

@@ -320,6 +320,8 @@ namespace SOM_Visualizer
 			{
 				g.DrawImage(palStripBitmap, new Point(palX, palY + 1));
 			}
+			gp.Dispose();
+			palStripBitmap.Dispose();
 		}
 
 		private void BmuHistogramVisualization(Graphics g, bool writeData, bool showPalette)
@@ -375,6 +377,8 @@ namespace SOM_Visualizer
 			{
 				g.DrawImage(palStripBitmap, new Point(palX, palY + 1));
 			}
+			gp.Dispose();
+			palStripBitmap.Dispose();
 		}
 
 		private void UmatrixVisualization(Graphics g, bool drawNeuronJoints, bool writeData, bool showPalette)
@@ -628,6 +632,8 @@ namespace SOM_Visualizer
 			{
 				g.DrawImage(palStripBitmap, new Point(palX, palY + 1));
 			}
+			gp.Dispose();
+			palStripBitmap.Dispose();
 		}
 
 		private void DrawTrajectory(Graphics g, int sampInterval, bool isDrawn)
@@ -1687,6 +1693,8 @@ namespace SOM_Visualizer
 			{
 				g.DrawImage(palStripBitmap, new Point(palX, palY + 1));
 			}
+			gp.Dispose();
+			palStripBitmap.Dispose();
 		}
 
 		public int DetermineSliceAtMouseCoordinates(int x, int y)

@@ -1810,14 +1810,14 @@ namespace SOM_Analyzer {
 				}
 				else if(tvDataProp.SelectedNode.Level == 3) {
 					tabDetailedSettings.SelectedTab = tabDetailedSettings.TabPages[3];
-					switch(((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).indexTableBuildMethod) {
+					switch(((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).indexTableBuildMethod) {
 						case AdvOpIndexBuildMethod.Incremental: rbIndexTableBuildIncremental.Checked = true; break;
 						case AdvOpIndexBuildMethod.Optimal: rbIndexTableBuildOptimal.Checked = true; break;
 						case AdvOpIndexBuildMethod.Custom: rbIndexTableBuildCustom.Checked = true; break;
 						case AdvOpIndexBuildMethod.Imported: rbIndexTableBuildImported.Checked = true; break;
 					}
-					SetDataDependencyFinished(tvDataProp.SelectedNode.Index, false);
-					SetDataSelectionCriteriaFinished(tvDataProp.SelectedNode.Index, false);
+					SetDataDependencyFinished(tvDataProp.SelectedNode.Parent.Index, false);
+					SetDataSelectionCriteriaFinished(tvDataProp.SelectedNode.Parent.Index, false);
 				}
 				else if(tvDataProp.SelectedNode.Level == 4) {
 					tabDetailedSettings.SelectedTab = tabDetailedSettings.TabPages[4];
@@ -1858,8 +1858,8 @@ namespace SOM_Analyzer {
 		private void btDeleteItem_Click(object sender, System.EventArgs e)
 		{
 			if(tvDataProp.SelectedNode.Level == 3) {
-				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).sourceCol = "";
-				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).RemoveTargetDataDependency();
+				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).sourceCol = "";
+				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).RemoveTargetDataDependency();
 				RefreshAllData(true, true);
 			}
 			else {
@@ -1903,7 +1903,7 @@ namespace SOM_Analyzer {
 		private void btSetDataDependency_Click(object sender, System.EventArgs e)
 		{
 			if(dbEffColumn == null || !dbEffColumn.Visible) {
-				dbEffColumn = new DbEffectiveColumnForm(_dbHandler, ref _dbHandler._dbSetting, tvDataProp.SelectedNode.Index);
+				dbEffColumn = new DbEffectiveColumnForm(_dbHandler, ref _dbHandler._dbSetting, tvDataProp.SelectedNode.Parent.Index);
 				dbEffColumn.Owner = this;
 				dbEffColumn.Show();
 			}
@@ -1986,10 +1986,10 @@ namespace SOM_Analyzer {
 		private void btRemoveDataDependency_Click(object sender, System.EventArgs e)
 		{
 			DialogResult response = MessageBox.Show("Are you sure you want to remove data dependency target from "
-				+ ((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).name + "?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+				+ ((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).name + "?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 			if(response == DialogResult.Yes) {
-				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).RemoveTargetDataDependency();
-				SetDataDependencyFinished(tvDataProp.SelectedNode.Index, true);
+				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).RemoveTargetDataDependency();
+				SetDataDependencyFinished(tvDataProp.SelectedNode.Parent.Index, true);
 			}
 		}
 
@@ -2069,7 +2069,8 @@ namespace SOM_Analyzer {
 					if(removedUnallowedDd)
 						MessageBox.Show("Data dependencies have no effect unless unique columns exist. Therefore, all data dependency related data columns were removed.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
-				else if(_dbHandler._dbSetting.effectiveColumns.Count > 0 && ((EffectiveColumnItem)_dbHandler._dbSetting.effectiveColumns[0]).sourceCol != "") {
+				else if(_dbHandler._dbSetting.effectiveColumns.Count > 0 && ((EffectiveColumnItem)_dbHandler._dbSetting.effectiveColumns[0]).sourceCol != ""
+					&& tvDataProp.Nodes[0].Nodes[2].Nodes[0].Nodes.Count > 0) {
 					tvDataProp.Nodes[0].Nodes[2].Nodes[0].Nodes[0].Nodes.Clear();
 					for(int i = 0; i < _dbHandler.TotalColumnCount; i++)
 						tvDataProp.Nodes[0].Nodes[2].Nodes[0].Nodes[0].Nodes.Add(_dbHandler.GetColumnName(i, false));
@@ -2190,7 +2191,7 @@ namespace SOM_Analyzer {
 
 		private void rbIndexTableBuildIncremental_CheckedChanged(object sender, System.EventArgs e)
 		{
-			((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).indexTableBuildMethod = AdvOpIndexBuildMethod.Incremental;
+			((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).indexTableBuildMethod = AdvOpIndexBuildMethod.Incremental;
 			if(rbIndexTableBuildIncremental.Checked) {
 				btMoveItemUp.Enabled = btMoveItemDown.Enabled = false;
 				if(allowDataRefresh)
@@ -2200,7 +2201,7 @@ namespace SOM_Analyzer {
 
 		private void rbIndexTableBuildOptimal_CheckedChanged(object sender, System.EventArgs e)
 		{
-			((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).indexTableBuildMethod = AdvOpIndexBuildMethod.Optimal;
+			((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).indexTableBuildMethod = AdvOpIndexBuildMethod.Optimal;
 			if(rbIndexTableBuildOptimal.Checked) {
 				btMoveItemUp.Enabled = btMoveItemDown.Enabled = false;
 				if(allowDataRefresh)
@@ -2269,11 +2270,11 @@ namespace SOM_Analyzer {
 					_dbHandler._dbSetting.rowStart = Convert.ToInt32(tbStartRow.Text);
 				else
 					_dbHandler._dbSetting.rowStart = 0;
+				_dbHandler._dbSetting.rowStart--;
 			}
 			catch(Exception ex) {
 				MessageBox.Show("Start row: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
-			_dbHandler._dbSetting.rowStart--;
 			ValidateRowRangeSettings();
 			RefreshAllData(false, true);
 		}
@@ -2310,7 +2311,7 @@ namespace SOM_Analyzer {
 		private void btSetDataSelectionCriteria_Click(object sender, System.EventArgs e)
 		{
 			if(dataSelectionForm == null || !dataSelectionForm.Visible) {
-				dataSelectionForm = new DataSelectionForm(_dbHandler, ref _dbHandler._dbSetting, tvDataProp.SelectedNode.Index);
+				dataSelectionForm = new DataSelectionForm(_dbHandler, ref _dbHandler._dbSetting, tvDataProp.SelectedNode.Parent.Index);
 				dataSelectionForm.Owner = this;
 				dataSelectionForm.Show();
 			}
@@ -2321,11 +2322,11 @@ namespace SOM_Analyzer {
 		private void btRemoveDataSelectionCriteria_Click(object sender, System.EventArgs e)
 		{
 			DialogResult response = MessageBox.Show("Are you sure you want to remove data selection criteria from "
-				+ ((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).name + "?", "Confirm",
+				+ ((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).name + "?", "Confirm",
 				MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 			if(response == DialogResult.Yes) {
-				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Index]).RemoveDataSelectionCriteria();
-				SetDataSelectionCriteriaFinished(tvDataProp.SelectedNode.Index, true);
+				((EffectiveColumnItem) _dbHandler._dbSetting.effectiveColumns[tvDataProp.SelectedNode.Parent.Index]).RemoveDataSelectionCriteria();
+				SetDataSelectionCriteriaFinished(tvDataProp.SelectedNode.Parent.Index, true);
 			}
 		}
 	}

@@ -443,7 +443,8 @@ namespace SOM_Analyzer
 		private void btOk_Click(object sender, EventArgs e)
 		{
 			// make all neccessary checks
-			if (((EffectiveColumnItem)_dbSetting.effectiveColumns[_index]).targetPrmNameCol == "")
+			if (((EffectiveColumnItem)_dbSetting.effectiveColumns[_index]).targetCol == "" ||
+				((EffectiveColumnItem)_dbSetting.effectiveColumns[_index]).targetPrmNameCol == "")
 			{
 				MessageBox.Show("To set a data dependency target, you must specify both target column and parameter name column.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				return;
@@ -468,7 +469,7 @@ namespace SOM_Analyzer
             if (cbTableList.SelectedIndex >= 0)
 				((EffectiveColumnItem)_dbSetting.effectiveColumns[_index]).tableName = cbTableList.SelectedItem.ToString();
 
-			_dbSettingMain = _dbSetting.ShallowCopy();
+			_dbSettingMain.effectiveColumns[_index] = _dbSetting.effectiveColumns[_index];
 			Hide();
 			((DbOperationsForm)Owner).SetDataDependencyFinished(_index, true);
 			Close();

@@ -79,7 +79,7 @@ namespace SOM_Analyzer
 
         private void btOk_Click(object sender, System.EventArgs e)
         {
-            _dbSettingMain = (DbSetting) _dbSetting.ShallowCopy();  // copy data selection criteria from the cloned setting object
+            _dbSettingMain.effectiveColumns[0] = _dbSetting.effectiveColumns[0];  // copy data selection criteria from the cloned setting object
             this.Hide();
             ((DbOperationsForm)this.Owner).SetDataSelectionCriteriaFinished( _index, true );
             this.Close();

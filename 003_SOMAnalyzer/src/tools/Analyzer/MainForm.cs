@@ -386,6 +386,8 @@ namespace SOM_Analyzer
                     else
                         loadInfo += " and ...\\" + somParams.uiParams.saveSOMFile;
                 }
+                else // No SOM was saved with the configuration
+                    somParams.iterParams.somSourceIndex = -1;
                 toolStripStatusLabel.Text = loadInfo;
                 if (somParams.uiParams.somRunning)
                     gbTrajectory.Enabled = false;

@@ -14,17 +14,21 @@ namespace Data_Mediator
     public void Load(string fileName, ref SOMParameters somParams)
     {
       XmlSerializer ser = new XmlSerializer(somParams.GetType());
-      StreamReader sin = new StreamReader(fileName);
-      somParams = (SOMParameters)ser.Deserialize(sin);
-      sin.Close();
+      using (StreamReader sin = new StreamReader(fileName))
+      {
+        somParams = (SOMParameters)ser.Deserialize(sin);
+        sin.Close();
+      }
     }
 
     public void Save(string fileName, ref SOMParameters somParams)
     {
       XmlSerializer ser = new XmlSerializer(somParams.GetType());
-      StreamWriter sout = new StreamWriter(fileName);
-      ser.Serialize(sout, somParams);
-      sout.Close();
+      using (StreamWriter sout = new StreamWriter(fileName))
+      {
+        ser.Serialize(sout, somParams);
+        sout.Close();
+      }
     }
 
     public void Load(string fileName, ref AppParameters appParams)
@@ -32,9 +36,11 @@ namespace Data_Mediator
       try
       {
         XmlSerializer ser = new XmlSerializer(appParams.GetType());
-        StreamReader sin = new StreamReader(fileName);
-        appParams = (AppParameters)ser.Deserialize(sin);
-        sin.Close();
+        using (StreamReader sin = new StreamReader(fileName))
+        {
+          appParams = (AppParameters)ser.Deserialize(sin);
+          sin.Close();
+        }
       }
       catch(Exception ex)
       {
@@ -48,9 +54,11 @@ namespace Data_Mediator
     public void Save(string fileName, ref AppParameters appParams)
     {
       XmlSerializer ser = new XmlSerializer(appParams.GetType());
-      StreamWriter sout = new StreamWriter(fileName);
-      ser.Serialize(sout, appParams);
-      sout.Close();
+      using (StreamWriter sout = new StreamWriter(fileName))
+      {
+        ser.Serialize(sout, appParams);
+        sout.Close();
+      }
     }
   }
 }

@@ -1741,7 +1741,7 @@ namespace SOM_Analyzer
 			// 
 			this.dataColumn7.Caption = "Rand Seed";
 			this.dataColumn7.ColumnName = "Rand Seed";
-			this.dataColumn7.DataType = typeof(int);
+			this.dataColumn7.DataType = typeof(uint);
 			// 
 			// dataColumn8
 			// 
@@ -2153,21 +2153,30 @@ namespace SOM_Analyzer
 			tbTrainLength.Text += _somParams.trainParams.trainLength.ToString();
 		}
 
-		public void PopulateTrainParamsFromUI()
+		public bool PopulateTrainParamsFromUI()
 		{
-			_somParams.trainParams.learnRate = Convert.ToDouble(tbLearnRate.Text);
-			_somParams.trainParams.learnFunc = (Data_Mediator.LearningFunc)cbLearnFunc.SelectedIndex;
-			_somParams.trainParams.neighStart = Convert.ToInt32(nudNeighStart.Text);
-			_somParams.trainParams.neighStop = Convert.ToInt32(nudNeighStop.Text);
-			int index = 0;
-			if (tbTrainLength.Text[0] == '#')
+			try
 			{
-				_somParams.trainParams.trainLengthIsInEpochs = false;
-				index = 1;
+				_somParams.trainParams.learnRate = Convert.ToDouble(tbLearnRate.Text);
+				_somParams.trainParams.learnFunc = (Data_Mediator.LearningFunc)cbLearnFunc.SelectedIndex;
+				_somParams.trainParams.neighStart = Convert.ToInt32(nudNeighStart.Text);
+				_somParams.trainParams.neighStop = Convert.ToInt32(nudNeighStop.Text);
+				int index = 0;
+				if (tbTrainLength.Text.StartsWith("#"))
+				{
+					_somParams.trainParams.trainLengthIsInEpochs = false;
+					index = 1;
+				}
+				else
+					_somParams.trainParams.trainLengthIsInEpochs = true;
+				_somParams.trainParams.trainLength = Convert.ToDouble(tbTrainLength.Text.Substring(index));
 			}
-			else
-				_somParams.trainParams.trainLengthIsInEpochs = true;
-			_somParams.trainParams.trainLength = Convert.ToDouble(tbTrainLength.Text.Substring(index));
+			catch(Exception ex)
+			{
+				MessageBox.Show("Training Parameters: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			return true;
 		}
 
 		public void PopulateAcceptParamsToUI()
@@ -2245,8 +2254,12 @@ namespace SOM_Analyzer
 			
 			if(openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				if (openFileDialog.OpenFile() != null)
+				System.IO.Stream fileStream = openFileDialog.OpenFile();
+				if (fileStream != null)
+				{
+					fileStream.Close();
 					tbForTra.Text = openFileDialog.FileName;
+				}
 			}
 		}
 
@@ -2261,8 +2274,12 @@ namespace SOM_Analyzer
 			
 			if(openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				if (openFileDialog.OpenFile() != null)
+				System.IO.Stream fileStream = openFileDialog.OpenFile();
+				if (fileStream != null)
+				{
+					fileStream.Close();
 					tbForAcc.Text = openFileDialog.FileName;
+				}
 			}
 		}
 
@@ -2286,7 +2303,8 @@ namespace SOM_Analyzer
 
 		private void btAddNewTrainSet_Click(object sender, System.EventArgs e)
 		{
-			PopulateTrainParamsFromUI();
+			if (!PopulateTrainParamsFromUI())
+				return;
 
 			if (lbTrainSet.Items[0].ToString() == "<empty>")
 				lbTrainSet.Items.RemoveAt(0);
@@ -2328,7 +2346,8 @@ namespace SOM_Analyzer
 		{
 			if (lbTrainSet.SelectedIndex<0 || lbTrainSet.Items[0].ToString() == "<empty>")			
 				return;
-			PopulateTrainParamsFromUI();
+			if (!PopulateTrainParamsFromUI())
+				return;
 			_somParams.ModifyTrainSet(lbTrainSet.SelectedIndex);
 			int sel = lbTrainSet.SelectedIndex;
 			lbTrainSet.Items.RemoveAt(sel);
@@ -2487,7 +2506,15 @@ namespace SOM_Analyzer
 				_somParams.initParams.topology = (Data_Mediator.Topology)cbTopology.SelectedIndex;
 				_somParams.initParams.neighFunc = (Data_Mediator.NeighborhoodFunc)cbNeighFunc.SelectedIndex;
 				_somParams.initParams.initMethod = (Data_Mediator.InitMethod)cbInitMethod.SelectedIndex;
-				_somParams.initParams.randomSeed = Convert.ToUInt32(tbRandSeed.Text);
+				try
+				{
+					_somParams.initParams.randomSeed = Convert.ToUInt32(tbRandSeed.Text);
+				}
+				catch(Exception ex)
+				{
+					MessageBox.Show("Random seed: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				_somParams.initParams.prepMethod = (Data_Mediator.PrepMethod)cbPrepMethod.SelectedIndex;				
 				if (_somParams.uiParams.accLevel < Data_Mediator.AcceptanceLevel.InitAndTrain)
 				{
@@ -2552,7 +2579,8 @@ namespace SOM_Analyzer
 				int nofIterations = _somParams.iterParams.nofIterations;
 				if (!_somParams.iterParams.mutateRandSeed &&
 					!_somParams.iterParams.mutateNeighFunc &&
-					!_somParams.iterParams.mutatePrepMethod)
+					!_somParams.iterParams.mutatePrepMethod &&
+					!_somParams.iterParams.mutateMapSize)
 				{
 					MessageBox.Show("As no mutable SOM parameters were selected, the iterator will only execute one iteration.", "Attention!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					nofIterations = 1;
@@ -3034,7 +3062,7 @@ namespace SOM_Analyzer
 					}
 				}
 			}
-			bool ret = false;
+			bool ret = false, anyAccepted = false;
 			for (int rowIndex=0;rowIndex<_somParams.iterResAl.Count;rowIndex++)
 			{
 				if (_somParams.acceptParams.selectBest)
@@ -3044,12 +3072,13 @@ namespace SOM_Analyzer
 					Data_Mediator.IteratorResults ir = (Data_Mediator.IteratorResults)_somParams.iterResAl[rowIndex];
 					ret = CheckIfAccepted(ir.traQE,ir.traTE,ir.accQE,ir.accTE);
 				}
+				anyAccepted |= ret;
 				if (ret) 
 					itResultsDt.Rows[rowIndex][1] = "YES";
 				else
 					itResultsDt.Rows[rowIndex][1] = "-";
 			}
-			return ret;
+			return anyAccepted;
 		}
 
 		private void cbSelectBest_CheckedChanged(object sender, System.EventArgs e)
