@@ -166,6 +166,12 @@ namespace SOM_Analyzer.Tests
             Assert.Equal(1, tabs.SelectedIndex);
             Click(cf, "btDetectSOMParams_Click");
             Assert.True(wiz.Visible);
+            // the wizard's own close button goes back to the creation form, as Cancel does
+            wiz.Close();
+            Application.DoEvents();
+            Assert.True(cf.Visible && !wiz.Visible && !wiz.IsDisposed);
+            Click(cf, "btDetectSOMParams_Click");
+            Assert.True(wiz.Visible);
             Assert.Equal("What Is the Purpose of SOM?", Page(wiz));
             Get<RadioButton>(wiz, "rbClassificationRough").Checked = true;
             Get<RadioButton>(wiz, "rbGeneralizationNotPreferred").Checked = true;
@@ -255,10 +261,31 @@ namespace SOM_Analyzer.Tests
         public void Iterator_WithNothingToMutateRunsOnceAndCreatesTheSOM()
         {
             SOMCreationForm cf = ManualToIterator(false, PrepMethod.Variance, false, false, false);
+            Get<TextBox>(cf, "tbRandSeed").Text = "3000000000";   // above the largest int
             Execute(cf, 1);
+            Assert.Equal(3000000000u, ((IteratorResults)Params.iterResAl[0]).randSeed);
             Assert.True(WaitFor(() => Get<Button>(cf, "btFinished").Visible));
             Assert.Equal(0, Params.iterParams.somSourceIndex);
             Assert.Contains("the iterator will only execute one iteration", boxes.Single());
+        }
+
+        // Training values and a seed that are not numbers are refused with a message, and nothing is changed
+        [Theory]
+        [InlineData("tbTrainLength", "", "btAddNewTrainSet_Click", "Training Parameters: ")]
+        [InlineData("tbLearnRate", "fast", "btAddNewTrainSet_Click", "Training Parameters: ")]
+        [InlineData("tbRandSeed", "-1", "btProceed_Click", "Random seed: ")]
+        public void Parameters_RefuseValuesThatAreNotNumbers(string box, string text, string button, string message)
+        {
+            SOMCreationForm cf = CreationForm(NewConfig(AbstractionLevel.Manual));
+            SelectFiles(cf, fx.Tra, fx.Acc);
+            Get<RadioButton>(cf, "rbSetSOMParamsManually").Checked = true;
+            Click(cf, "btAddNewTrainSet_Click");
+            Get<TextBox>(cf, box).Text = text;
+            Click(cf, button);
+            Assert.True(WaitFor(() => boxes.Count > 0, 5000));
+            Assert.StartsWith(message, boxes.Single());
+            Assert.Single(Params.trainSetAl);
+            Assert.Equal(AcceptanceLevel.DataSelection, Params.uiParams.accLevel);
         }
 
         // Which iterations are accepted: the best measure, or each limit that is switched on; re-evaluate applies new limits

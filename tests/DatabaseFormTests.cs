@@ -140,12 +140,20 @@ namespace SOM_Analyzer.Tests
             Assert.True(Get<Button>(scf, "btCancel").Enabled);
         }
 
-        // The browser on a table, then its Advanced Database Operations button
-        private DbOperationsForm OpenOps(out DbBrowserForm b, string table)
+        // The browser on a table (after an SQL command run on it and the table picked anew, if given), then its
+        // Advanced Database Operations button
+        private DbOperationsForm OpenOps(out DbBrowserForm b, string table, string sqlBefore = null)
         {
             b = OpenBrowser(NewSom());
             Select(b, "cbDbList", fx.Db);
             Select(b, "cbTableList", table);
+            if (sqlBefore != null)
+            {
+                Get<TextBox>(b, "tbSqlCmd").Text = sqlBefore;
+                Click(b, "btSqlExec_Click");
+                Select(b, "cbTableList", "train");
+                Select(b, "cbTableList", table);
+            }
             Assert.True(Get<Button>(b, "btDataOp").Visible);
             Click(b, "btAdvDataOp_Click");
             return Get<DbOperationsForm>(b, "dbOperations");
@@ -175,7 +183,8 @@ namespace SOM_Analyzer.Tests
         public void AdvancedOperationsFoldFilterAndLimitRows()
         {
             DbBrowserForm b;
-            DbOperationsForm ops = OpenOps(out b, "meas");
+            // the table as loaded, not the SQL command run before it was picked again
+            DbOperationsForm ops = OpenOps(out b, "meas", "SELECT * FROM meas LIMIT 5");
             AddColumn(ops, "vec", "btAddUniqueCol_Click");
             AddColumn(ops, "val", "btAddEffectiveCol_Click");
             Assert.Equal(new[] { "val_1", "val_2", "val_3" }, Columns(Get<DataGrid>(ops, "dataGridPrev")));
@@ -235,6 +244,18 @@ namespace SOM_Analyzer.Tests
             DbOperationsForm ops = SetDependency(out b);
             Assert.Equal("Target set", Get<Label>(ops, "lbDdStatus").Text);
             Assert.Equal(new[] { "temp_in", "temp_out", "pressure" }, Columns(Get<DataGrid>(ops, "dataGridPrev")));
+
+            // the form again: Ok refuses a parameter name column without a target column, Cancel keeps the target
+            Click(ops, "btSetDataDependency_Click");
+            DbEffectiveColumnForm dep = Get<DbEffectiveColumnForm>(ops, "dbEffColumn");
+            Click(dep, "btRemoveTargetCol_Click");
+            Get<DataGrid>(dep, "dataGridDependency").CurrentCell = new DataGridCell(0, 1);
+            Click(dep, "btSetPrmNameCol_Click");
+            Assert.StartsWith("To set a data dependency target, you must specify both", Answering(DialogResult.OK, () => Click(dep, "btOk_Click")));
+            Assert.True(dep.Visible);
+            Click(dep, "btCancel_Click");
+            Assert.Equal("pid", ((EffectiveColumnItem)Get<DbHandler>(ops, "_dbHandler")._dbSetting.effectiveColumns[0]).targetCol);
+            Assert.Equal("Target set", Get<Label>(ops, "lbDdStatus").Text);
             Click(ops, "btOk_Click");
             Assert.Equal("60 data rows found (60 in preview) with dimension 3", Get<Label>(b, "lbTotalNofDataVectors").Text);
             DbHandler h = Get<DbHandler>(b, "_dbHandler");
@@ -440,6 +461,35 @@ namespace SOM_Analyzer.Tests
             DbHandler h = Get<DbHandler>(b, "_dbHandler");
             Assert.InRange(double.Parse(h.Get(1, 1), CultureInfo.InvariantCulture), 15, 16);   // vector 2: group 1, x2 raised
             Assert.InRange(double.Parse(h.Get(1, 2), CultureInfo.InvariantCulture), 10, 11);   // its third component, joined
+        }
+
+        // The data dependency node of a second effective column sets and deletes that column's dependency;
+        // deleting the first effective column leaves the second with its dependency
+        [Fact]
+        public void DataDependencyOfASecondEffectiveColumn()
+        {
+            DbBrowserForm b;
+            DbOperationsForm ops = OpenOps(out b, "meas");
+            AddColumn(ops, "vec", "btAddUniqueCol_Click");
+            AddColumn(ops, "val", "btAddEffectiveCol_Click");
+            AddColumn(ops, "id", "btAddEffectiveCol_Click");
+            TreeView tv = Get<TreeView>(ops, "tvDataProp");
+            Func<IEnumerable<EffectiveColumnItem>> eff = () => Get<DbHandler>(ops, "_dbHandler")._dbSetting.effectiveColumns.Cast<EffectiveColumnItem>();
+            tv.SelectedNode = Node(ops, 2, 1);
+            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
+            tv.SelectedNode = Node(ops, 2, 1, 0);
+            Get<RadioButton>(ops, "rbIndexTableBuildOptimal").Checked = true;
+            Assert.Equal(new[] { AdvOpIndexBuildMethod.Incremental, AdvOpIndexBuildMethod.Optimal },
+                         eff().Select(c => c.indexTableBuildMethod).ToArray());
+            Click(ops, "btDeleteItem_Click");
+            Assert.Equal(new[] { "", "" }, eff().Select(c => c.sourceCol).ToArray());
+
+            tv.SelectedNode = Node(ops, 2, 1);
+            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
+            tv.SelectedNode = Node(ops, 2, 0);
+            Click(ops, "btDeleteItem_Click");
+            Assert.Equal("prm", eff().Single().sourceCol);
+            Assert.Equal("id", Node(ops, 2, 0).Text);
         }
 
         [Fact]

@@ -195,6 +195,25 @@ namespace SOM_Analyzer.Tests
             Dictionary<string, string> now = MenuState(f);
             foreach (string item in fx.StartMenus.Keys) // enabled or not (the texts follow the last configuration's options)
                 Assert.True(fx.StartMenus[item].Split(' ')[0] == now[item].Split(' ')[0], item + ": " + fx.StartMenus[item] + " at start, " + now[item] + " without configuration");
+
+            // a broken configuration file: a start with the defaults and a message, and the options saved over it
+            string config = File.ReadAllText(MainFormFixture.Config);
+            File.WriteAllText(MainFormFixture.Config, "<AppParameters>");
+            try
+            {
+                using (BoxAnswerer boxes = new BoxAnswerer())
+                using (MainForm broken = new MainForm())
+                {
+                    Assert.StartsWith("Could not load application configuration", boxes.Texts.Single());
+                    AppParameters options = Get<AppParameters>(broken, "appParams");
+                    Assert.Equal(AbstractionLevel.SemiAutomatic, options.somCreationAbstractionLevel);
+                    AppParameters.SaveAppConfig(ref options);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(MainFormFixture.Config, config);
+            }
         }
 
         [Fact]
@@ -282,6 +301,21 @@ namespace SOM_Analyzer.Tests
             Assert.Equal(-1, Params.iterParams.somSourceIndex);
             Assert.False(Ctl<ToolStripItem>("sOMInfoToolStripMenuItem").Enabled);
             Assert.False(Ctl<ToolStripItem>("clearToolStripMenuItem").Enabled);
+
+            // a configuration whose SOM could not be saved (a folder in the SOM file's place) opens without a map too
+            string unsaved = Path.Combine(fx.Dir, "unsaved.cfg");
+            Directory.CreateDirectory(Path.Combine(fx.Dir, "unsaved.som"));
+            NewSom(4, 3, 3);
+            Params.uiParams.saveFile = unsaved;
+            using (MainFormUser u = new MainFormUser().Answers("OK"))
+                Click(f, "saveSOMConfigToolStripMenuItem_Click");
+            using (MainFormUser u = new MainFormUser().Answers("No"))
+                Click(f, "closeSOMConfigToolStripMenuItem_Click");
+            using (MainFormUser u = new MainFormUser().Chooses(unsaved))
+                Click(f, "openSOMConfigToolStripMenuItem_Click");
+            Assert.Equal("", Params.uiParams.saveSOMFile);
+            Assert.Equal(-1, Params.iterParams.somSourceIndex);
+            Assert.False(Ctl<ToolStripItem>("sOMInfoToolStripMenuItem").Enabled);
         }
 
         [Fact]

@@ -217,6 +217,7 @@ namespace SOM_Analyzer.Tests
             SOMUsageForm u = OpenUsage();
             D.Get<RadioButton>(u, "rbOnlineAnalysis").Checked = true;
             SelectTable(u, "btDbOnline_Click", "live", s => s.Replace("YourTable", "live").Replace("TimeStamp", "ts"), 0);
+            D.Sql("DELETE FROM `" + fx.Db + "`.live");   // emptied before the start: no rows yet at the start
             D.Get<NumericUpDown>(u, "nudOnlineSampInt").Value = 0.1m;
             D.Click(u, "btOk_Click");
             Assert.True(P.uiParams.somRunning, string.Join("|", boxes));

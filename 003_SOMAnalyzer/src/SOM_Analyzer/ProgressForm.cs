@@ -116,6 +116,12 @@ namespace SOM_Analyzer
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
+                // Tell the owner that the task ended, as the task does when it fails
+                if (taskId == TaskId.CreateSOM)
+                    ((SOMCreationForm)Owner).ReturnFromCreateSOM(progObj._somIndex >= 0, "An error was encountered and SOM creation was terminated", Color.Maroon);
+                else ((MainForm)Owner).SOMTestProcInitFinished(false);
+                if (Visible)
+                    Close();
                 return;
             }
             if (e.Cancelled)
