@@ -214,15 +214,23 @@ namespace SOM_Analyzer.Tests
 
         // Unique column vec, effective column val indexed by prm, and the data dependency form's target:
         // prms.pid matched to prm, prms.pname naming the columns
+        // The operations on a table with unique column vec, the given effective columns and a data dependency
+        // column prm under the last of them
+        private DbOperationsForm OpenWithDependency(out DbBrowserForm b, string table, params string[] effective)
+        {
+            DbOperationsForm ops = OpenOps(out b, table);
+            AddColumn(ops, "vec", "btAddUniqueCol_Click");
+            foreach (string column in effective)
+                AddColumn(ops, column, "btAddEffectiveCol_Click");
+            Get<TreeView>(ops, "tvDataProp").SelectedNode = Node(ops, 2, effective.Length - 1);
+            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
+            return ops;
+        }
+
         private DbOperationsForm SetDependency(out DbBrowserForm b)
         {
-            DbOperationsForm ops = OpenOps(out b, "meas");
-            AddColumn(ops, "vec", "btAddUniqueCol_Click");
-            AddColumn(ops, "val", "btAddEffectiveCol_Click");
-            TreeView tv = Get<TreeView>(ops, "tvDataProp");
-            tv.SelectedNode = Node(ops, 2, 0);
-            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
-            tv.SelectedNode = Node(ops, 2, 0, 0);
+            DbOperationsForm ops = OpenWithDependency(out b, "meas", "val");
+            Get<TreeView>(ops, "tvDataProp").SelectedNode = Node(ops, 2, 0, 0);
             Click(ops, "btSetDataDependency_Click");
             DbEffectiveColumnForm dep = Get<DbEffectiveColumnForm>(ops, "dbEffColumn");
             Assert.Equal(fx.Db, Get<ComboBox>(dep, "cbDbList").SelectedItem);
@@ -442,13 +450,8 @@ namespace SOM_Analyzer.Tests
         public void RowFormationMaximizeJoinsSplitRows()
         {
             DbBrowserForm b;
-            DbOperationsForm ops = OpenOps(out b, "split");
-            AddColumn(ops, "vec", "btAddUniqueCol_Click");
-            AddColumn(ops, "val", "btAddEffectiveCol_Click");
-            TreeView tv = Get<TreeView>(ops, "tvDataProp");
-            tv.SelectedNode = Node(ops, 2, 0);
-            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
-            tv.SelectedNode = Node(ops, 2, 0);
+            DbOperationsForm ops = OpenWithDependency(out b, "split", "val");
+            Get<TreeView>(ops, "tvDataProp").SelectedNode = Node(ops, 2, 0);
             Type(ops, "nudMaxEffColDim", "3", "nudMaxEffColDim_Leave");
             Assert.True(Get<GroupBox>(ops, "gbRowFormation").Enabled);
             Assert.Equal("90 / 90 / F:30 I:60 E:0", Get<Label>(ops, "lbProcRowCount").Text);
@@ -469,14 +472,9 @@ namespace SOM_Analyzer.Tests
         public void DataDependencyOfASecondEffectiveColumn()
         {
             DbBrowserForm b;
-            DbOperationsForm ops = OpenOps(out b, "meas");
-            AddColumn(ops, "vec", "btAddUniqueCol_Click");
-            AddColumn(ops, "val", "btAddEffectiveCol_Click");
-            AddColumn(ops, "id", "btAddEffectiveCol_Click");
+            DbOperationsForm ops = OpenWithDependency(out b, "meas", "val", "id");
             TreeView tv = Get<TreeView>(ops, "tvDataProp");
             Func<IEnumerable<EffectiveColumnItem>> eff = () => Get<DbHandler>(ops, "_dbHandler")._dbSetting.effectiveColumns.Cast<EffectiveColumnItem>();
-            tv.SelectedNode = Node(ops, 2, 1);
-            AddColumn(ops, "prm", "btAddDataDepedencyCol_Click");
             tv.SelectedNode = Node(ops, 2, 1, 0);
             Get<RadioButton>(ops, "rbIndexTableBuildOptimal").Checked = true;
             Assert.Equal(new[] { AdvOpIndexBuildMethod.Incremental, AdvOpIndexBuildMethod.Optimal },
