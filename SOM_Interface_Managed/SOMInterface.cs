@@ -61,36 +61,36 @@ namespace SOM_Interface_Managed
         
         public unsafe void SetInitParams(int xDim, int yDim, int topology, int neigh, string initFile, uint randSeed, int initType, int prepMethod)
         {
-            sbyte* sc_param5;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(initFile);
-            sc_param5 = (sbyte*)tmp2.ToPointer();
-            som.SOMIfSetInitParams(somIf, xDim, yDim, topology, neigh, sc_param5, (int)randSeed, initType, prepMethod);
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(initFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
+            som.SOMIfSetInitParams(somIf, xDim, yDim, topology, neigh, fileChars, (int)randSeed, initType, prepMethod);
         }
 
         public unsafe void SetTrainParams(double learnRate, int learnFunc, int neighStart, int neighStop, string trainFile, double trainLength, bool trainInEpochs)
         {
-            sbyte* sc_param5;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(trainFile);
-            sc_param5 = (sbyte*)tmp2.ToPointer();
-            som.SOMIfSetTrainParams(somIf, learnRate, learnFunc, neighStart, neighStop, sc_param5, trainLength, trainInEpochs);
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(trainFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
+            som.SOMIfSetTrainParams(somIf, learnRate, learnFunc, neighStart, neighStop, fileChars, trainLength, trainInEpochs);
         }
 
         public unsafe void SetTestParams(string testFile)
         {
-            sbyte* sc_param1;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(testFile);
-            sc_param1 = (sbyte*)tmp2.ToPointer();
-            som.SOMIfSetTestParams(somIf, sc_param1);
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(testFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
+            som.SOMIfSetTestParams(somIf, fileChars);
         }
 
         public unsafe int InitSOM(int step)
         {
             if (step < 0)
             {
-                return (int)som.SOMIfInit(somIf, null, -1);
+                return som.SOMIfInit(somIf, null, -1);
             }
             else if (som.SOMIfInit(somIf, null, step) < 0)
             {
@@ -104,11 +104,11 @@ namespace SOM_Interface_Managed
         {
             if (step < 0)
             {
-                return (int)som.SOMIfTrain(somIf, -1);
+                return som.SOMIfTrain(somIf, -1);
             }
             else
             {
-                int ret = (int)som.SOMIfTrain(somIf, step);
+                int ret = som.SOMIfTrain(somIf, step);
                 if (ret < 0)
                 {
                     MsgBox.Error(new string(som.SOMIfGetErrorText()));
@@ -123,7 +123,7 @@ namespace SOM_Interface_Managed
             int ret;
             if (step < 0)
             {
-                ret = (int)som.SOMIfTest(somIf, -1, null);
+                ret = som.SOMIfTest(somIf, -1, null);
                 if (ret < 0)
                 {
                     MsgBox.Error(new string(som.SOMIfGetErrorText()));
@@ -133,7 +133,7 @@ namespace SOM_Interface_Managed
             }
             else
             {
-                ret = (int)som.SOMIfTest(somIf, step, bmu);
+                ret = som.SOMIfTest(somIf, step, bmu);
                 if (ret < 0)
                 {
                     MsgBox.Error(new string(som.SOMIfGetErrorText()));
@@ -220,13 +220,13 @@ namespace SOM_Interface_Managed
 
         public unsafe int LoadDataFile(string dataFile)
         {
-            sbyte* sc_param1;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(dataFile);
-            sc_param1 = (sbyte*)tmp2.ToPointer();
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(dataFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
 
-            int ret = som.SOMIfLoadDataFile(somIf, sc_param1);
-            Marshal.FreeHGlobal(tmp2);
+            int ret = som.SOMIfLoadDataFile(somIf, fileChars);
+            Marshal.FreeHGlobal(fileHGlobal);
             if (ret != 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
@@ -237,13 +237,13 @@ namespace SOM_Interface_Managed
 
         public unsafe int LoadSOM(string somFile)
         {
-            sbyte* sc_param1;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
-            sc_param1 = (sbyte*)tmp2.ToPointer();
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(somFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
 
-            int ret = som.SOMIfInit(somIf, sc_param1, -1);
-            Marshal.FreeHGlobal(tmp2);
+            int ret = som.SOMIfInit(somIf, fileChars, -1);
+            Marshal.FreeHGlobal(fileHGlobal);
             if (ret < 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
@@ -254,13 +254,13 @@ namespace SOM_Interface_Managed
 
         public unsafe int SaveSOM(string somFile)
         {
-            sbyte* sc_param1;
+            sbyte* fileChars;
 
-            System.IntPtr tmp2 = Marshal.StringToHGlobalAnsi(somFile);
-            sc_param1 = (sbyte*)tmp2.ToPointer();
+            System.IntPtr fileHGlobal = Marshal.StringToHGlobalAnsi(somFile);
+            fileChars = (sbyte*)fileHGlobal.ToPointer();
 
-            int ret = som.SOMIfSave(somIf, sc_param1);
-            Marshal.FreeHGlobal(tmp2);
+            int ret = som.SOMIfSave(somIf, fileChars);
+            Marshal.FreeHGlobal(fileHGlobal);
             if (ret != 0)
             {
                 MsgBox.Error(new string(som.SOMIfGetErrorText()));
