@@ -957,12 +957,12 @@ namespace SOM_Visualizer
 		private void InitVisualizations()
 		{
 			// Parameter Level init
-			int nofVect = _somIf.GetDataDim();
+			int nofPrms = _somIf.GetDataDim();
 			int nofNeur = _somIf.GetNeuronCount();
-			prmLevelData = new float[nofVect][];
-			minPrmLevelVal = new float[nofVect];
-			maxPrmLevelVal = new float[nofVect];
-			for (int i = 0; i < nofVect; i++)
+			prmLevelData = new float[nofPrms][];
+			minPrmLevelVal = new float[nofPrms];
+			maxPrmLevelVal = new float[nofPrms];
+			for (int i = 0; i < nofPrms; i++)
 			{
 				prmLevelData[i] = new float[nofNeur];
 				minPrmLevelVal[i] = Single.MaxValue;
@@ -971,7 +971,7 @@ namespace SOM_Visualizer
 
 			unsafe
 			{
-				float[] neuronComps = new float[nofVect];
+				float[] neuronComps = new float[nofPrms];
 				int i;
 				int nansFound = 0;
 				for (int pos = 0; pos < nofNeur; pos++)
@@ -979,7 +979,7 @@ namespace SOM_Visualizer
 					fixed (float* ptr = neuronComps)
 					{
 						_somIf.GetNeuronData(pos, ptr);
-						for (i = 0; i < nofVect; i++)
+						for (i = 0; i < nofPrms; i++)
 						{
 							if (Single.IsNaN(neuronComps[i]))
 							{
