@@ -917,7 +917,7 @@ namespace SOM_Visualizer
 				}
 				else
 				{
-					sliceW = (int)Math.Round((double)((i % nofXSlices) * fwidth)) - sliceData[i - 1].xOff;
+					sliceW = (int)Math.Round((i % nofXSlices) * fwidth) - sliceData[i - 1].xOff;
 					sliceX += sliceData[i - 1].width;
 				}
 
@@ -928,7 +928,7 @@ namespace SOM_Visualizer
 				}
 				else
 				{
-					sliceH = (int)Math.Round((double)((i / nofXSlices) * fheight)) - sliceData[i - nofXSlices].yOff;
+					sliceH = (int)Math.Round((i / nofXSlices) * fheight) - sliceData[i - nofXSlices].yOff;
 					if (i % nofXSlices == 0)
 						sliceY += sliceData[i - nofXSlices].height;
 				}
@@ -1376,8 +1376,7 @@ namespace SOM_Visualizer
 			}
 
 			// Sort the distances points
-			System.Collections.IComparer NDComparer = new NeuronSorter();
-			neuronDistances.Sort(NDComparer);
+			neuronDistances.Sort(new NeuronSorter());
 		}
 
 		public void ClearBMUHistogram()
@@ -1640,7 +1639,7 @@ namespace SOM_Visualizer
 			for (i = 0; i < clustCount; i++)
 			{
 				gp.FillRegion(new Pen(ClustDetectColors[i]).Brush, new Region(new Rectangle(0, (int)(stepH * i),
-					(int)(palWidth), (int)(stepH + 1))));
+					palWidth, (int)(stepH + 1))));
 			}
 
 			if (showPalette)
