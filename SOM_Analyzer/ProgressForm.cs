@@ -165,7 +165,7 @@ namespace SOM_Analyzer
                     int somDataSize = p._trainData.RowCount;
                     int trainDataSize = p._trainData.RowCount;
                     if (p._somParams.uiParams.useSomeDbTraDataForAcc)
-                        trainDataSize = (int)p._somParams.uiParams.nofSomeDbTraData;
+                        trainDataSize = p._somParams.uiParams.nofSomeDbTraData;
                     else somDataSize += p._acceptData.RowCount;
 
                     p.doingWhatTitle = "Initial preparations:";
