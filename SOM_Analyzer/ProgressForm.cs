@@ -258,7 +258,7 @@ namespace SOM_Analyzer
 
                 uint userRandSeed = p._somParams.initParams.randomSeed;
                 NeighborhoodFunc neighFunc = p._somParams.initParams.neighFunc;
-                PrepMethod mutatePrepMethod = p._somParams.initParams.prepMethod;
+                PrepMethod prepMethod = p._somParams.initParams.prepMethod;
                 int mapX = p._somParams.initParams.xDimStart, mapY = p._somParams.initParams.yDimStart;
                 uint mutateNeighFunc = 0, mutatePrepMethodBinary = 0;
                 if (p._somParams.iterParams.mutateNeighFunc)
@@ -285,7 +285,7 @@ namespace SOM_Analyzer
                     e.Result = p.percentage = iterNo * stepsInSingleIterator * 100 / nofAllTasks; worker.ReportProgress(p.percentage, progObj);
                     p._somIf.SetInitParams(mapX, mapY, (int)p._somParams.initParams.topology,
                          (int)neighFunc, p._somParams.initParams.fileName,
-                        userRandSeed, (int)p._somParams.initParams.initMethod, (int)mutatePrepMethod);
+                        userRandSeed, (int)p._somParams.initParams.initMethod, (int)prepMethod);
 
                     int initSize = p._somIf.InitSOM(-1);
                     for (int i = 0; i < initSize; i++)
@@ -320,14 +320,14 @@ namespace SOM_Analyzer
                     {
                         p.doingWhat = "Training SOM with set " + (j + 1) + "/" + p._somParams.trainSetAl.Count + "...";
                         e.Result = p.percentage = (iterNo * stepsInSingleIterator + j + 1) * 100 / nofAllTasks; worker.ReportProgress(p.percentage, progObj);
-                        TrainParams tt = (TrainParams)p._somParams.trainSetAl[j];
-                        p._somIf.SetTrainParams(tt.learnRate,
-                            (int)tt.learnFunc, tt.neighStart,
-                            tt.neighStop, p._somParams.trainParams.fileName,
-                            tt.trainLength, tt.trainLengthIsInEpochs);
+                        TrainParams tp = (TrainParams)p._somParams.trainSetAl[j];
+                        p._somIf.SetTrainParams(tp.learnRate,
+                            (int)tp.learnFunc, tp.neighStart,
+                            tp.neighStop, p._somParams.trainParams.fileName,
+                            tp.trainLength, tp.trainLengthIsInEpochs);
                         maxI = p._somIf.TrainSOM(-1) / 50;
-                        int iKnap = 0;
-                        while ((initSize = p._somIf.TrainSOM(iKnap++)) != 0)
+                        int step = 0;
+                        while ((initSize = p._somIf.TrainSOM(step++)) != 0)
                         {
                             if (initSize == -2)
                             {
@@ -398,7 +398,7 @@ namespace SOM_Analyzer
                     }
                     userRandSeed = p._somIf.GetRandomSeed();
                     _somCreationFormOwner.Invoke(UpdateIteratorResultsDelegate,
-                        iterNo + 1, trainQe, trainTe, accQe, accTe, userRandSeed, neighFunc, mutatePrepMethod, mapX, mapY);
+                        iterNo + 1, trainQe, trainTe, accQe, accTe, userRandSeed, neighFunc, prepMethod, mapX, mapY);
 
                     // Mutation
                     if (mutateNeighFunc <= 0 && mutatePrepMethodBinary <= 0)
@@ -436,22 +436,22 @@ namespace SOM_Analyzer
                     {
                         if(mutatePrepMethodBinary <1)
                             mutatePrepMethodBinary = 3;
-                        switch (mutatePrepMethod)
+                        switch (prepMethod)
                         {
                             case PrepMethod.None:
-                                mutatePrepMethod = PrepMethod.Variance;
+                                prepMethod = PrepMethod.Variance;
                                 mutatePrepMethodBinary--;
                                 break;
                             case PrepMethod.Variance:
-                                mutatePrepMethod = PrepMethod.Range;
+                                prepMethod = PrepMethod.Range;
                                 if (p._somParams.iterParams.mutatePrepMethodOnly)
                                     mutatePrepMethodBinary--;
                                 mutatePrepMethodBinary--;
                                 break;
                             case PrepMethod.Range:
                                 if (p._somParams.iterParams.mutatePrepMethodOnly)
-                                    mutatePrepMethod = PrepMethod.Variance;
-                                else mutatePrepMethod = PrepMethod.None;
+                                    prepMethod = PrepMethod.Variance;
+                                else prepMethod = PrepMethod.None;
                                 mutatePrepMethodBinary--;
                                 break;
                             default: break;
@@ -471,10 +471,10 @@ namespace SOM_Analyzer
             }
             else // Tweak an iterator
             {
-                IteratorResults ii = (IteratorResults)p._somParams.iterResAl[p._somIndex];
-                uint userRandSeed = ii.randSeed;
-                NeighborhoodFunc neighFunc = ii.neighFunc;
-                PrepMethod mutatePrepMethod = ii.prepMeth;
+                IteratorResults ir = (IteratorResults)p._somParams.iterResAl[p._somIndex];
+                uint userRandSeed = ir.randSeed;
+                NeighborhoodFunc neighFunc = ir.neighFunc;
+                PrepMethod prepMethod = ir.prepMeth;
                 int dataSize = 1;
                 if (p._somParams.initParams.dataVectorsInEpoch < 0)
                 {
@@ -489,10 +489,10 @@ namespace SOM_Analyzer
                 }
                 for(int i = 0; i < p._somParams.trainSetAl.Count; i++)
                 {
-                    TrainParams tt = (TrainParams)p._somParams.trainSetAl[i];
-                    if (tt.trainLengthIsInEpochs)
-                        dataSize += (int)(tt.trainLength * p._somParams.initParams.dataVectorsInEpoch / 50);
-                    else dataSize += (int)(tt.trainLength / 50);
+                    TrainParams tp = (TrainParams)p._somParams.trainSetAl[i];
+                    if (tp.trainLengthIsInEpochs)
+                        dataSize += (int)(tp.trainLength * p._somParams.initParams.dataVectorsInEpoch / 50);
+                    else dataSize += (int)(tp.trainLength / 50);
                 }
                 int counter = 0;
 
@@ -501,11 +501,11 @@ namespace SOM_Analyzer
                     "Creating a single SOM from iteration " + (p._somIndex + 1) + " results:";
                 p.doingWhat = "Initializing SOM...";
                 e.Result = p.percentage = counter / dataSize; worker.ReportProgress(p.percentage, progObj);
-                p._somParams.initParams.xDim = ii.mapX;
-                p._somParams.initParams.yDim = ii.mapY;
-                p._somIf.SetInitParams(ii.mapX, ii.mapY, (int)p._somParams.initParams.topology,
+                p._somParams.initParams.xDim = ir.mapX;
+                p._somParams.initParams.yDim = ir.mapY;
+                p._somIf.SetInitParams(ir.mapX, ir.mapY, (int)p._somParams.initParams.topology,
                      (int)neighFunc, p._somParams.initParams.fileName,
-                     userRandSeed, (int)p._somParams.initParams.initMethod, (int)mutatePrepMethod);
+                     userRandSeed, (int)p._somParams.initParams.initMethod, (int)prepMethod);
                 int initSize = p._somIf.InitSOM(-1);
                 for (int i = 0; i < initSize; i++)
                 {
@@ -532,15 +532,15 @@ namespace SOM_Analyzer
                 {
                     p.doingWhat = "Training SOM with set " + (j + 1) + "/" + p._somParams.trainSetAl.Count + "...";
                     worker.ReportProgress(p.percentage, progObj);
-                    TrainParams tt = (TrainParams)p._somParams.trainSetAl[j];
-                    p._somIf.SetTrainParams(tt.learnRate,
-                        (int)tt.learnFunc, tt.neighStart,
-                        tt.neighStop, p._somParams.trainParams.fileName,
-                        tt.trainLength, tt.trainLengthIsInEpochs);
+                    TrainParams tp = (TrainParams)p._somParams.trainSetAl[j];
+                    p._somIf.SetTrainParams(tp.learnRate,
+                        (int)tp.learnFunc, tp.neighStart,
+                        tp.neighStop, p._somParams.trainParams.fileName,
+                        tp.trainLength, tp.trainLengthIsInEpochs);
                     int maxI = p._somIf.TrainSOM(-1) / 50;
 
-                    int iKnap = 0;
-                    while ((initSize = p._somIf.TrainSOM(iKnap++)) != 0)
+                    int step = 0;
+                    while ((initSize = p._somIf.TrainSOM(step++)) != 0)
                     {
                         if (initSize == -2)
                         {
@@ -548,7 +548,7 @@ namespace SOM_Analyzer
                                 true, "An error was encountered and SOM creation was terminated", Color.Maroon);
                             return false;
                         }
-                        e.Result = p.percentage = (counter + iKnap) * 100 / dataSize; worker.ReportProgress(p.percentage, progObj);
+                        e.Result = p.percentage = (counter + step) * 100 / dataSize; worker.ReportProgress(p.percentage, progObj);
                         // Check for cancellation
                         if (worker.CancellationPending)
                         {
