@@ -159,7 +159,7 @@ namespace SOM_Analyzer
 		public delegate void UpdEpochInfo(string dataVectorsInEpoch);
 		public delegate void RetFromCreateSOMDelegate(bool single, string status, Color col);
 
-		public SOMCreationForm(ref Data_Mediator.SOMParameters somParams, ref SOM_Interface_Managed.SOMInterface somIf, int i)
+		public SOMCreationForm(ref Data_Mediator.SOMParameters somParams, ref SOM_Interface_Managed.SOMInterface somIf, int mapPhase)
 		{
 			_somParams = somParams;
 			_somIf = somIf;
@@ -219,8 +219,8 @@ namespace SOM_Analyzer
 			UpdateInitTrainAndAcceptanceParamsInUI();
 			if (_somParams.appParams.somCreationAbstractionLevel == Data_Mediator.AbstractionLevel.Manual)
 			{
-				if (i<0) i = 0;
-				tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[i];
+				if (mapPhase<0) mapPhase = 0;
+				tabSOMProcess.SelectedTab = tabSOMProcess.TabPages[mapPhase];
 				Show();
 			}
 		}
