@@ -32,9 +32,7 @@ namespace Data_Mediator
 		// Unique interface
 		public object Clone()
 		{
-			DbHandler dbh = new DbHandler();
-
-			dbh = this.ShallowCopy();
+			DbHandler dbh = this.ShallowCopy();
 			dbh.columnNames = (ArrayList)this.columnNames.Clone();
 			dbh._dbSetting = (DbSetting)this._dbSetting.Clone();
 
@@ -835,8 +833,6 @@ namespace Data_Mediator
 	
 		private bool CheckForDuplicates(string colName, int which)
 		{
-			bool retVal = false;
-			
 			if ((which & 0x01) != 0)
 			{
 				foreach (UniqueColumnItem uci in _dbSetting.uniqueColumns)
@@ -864,7 +860,7 @@ namespace Data_Mediator
 				}
 			}
 		
-			return retVal;
+			return false;
 		}
 
 		public bool AddUniqueColumn(string colName)
@@ -918,8 +914,7 @@ namespace Data_Mediator
 				{
 					if (regExp.CheckMatch(prmName))
 					{
-						prmName = GetParameterId();
-						cndStr += prmName + ",";
+						cndStr += GetParameterId() + ",";
 					}
 				}
 
