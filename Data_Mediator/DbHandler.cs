@@ -448,12 +448,12 @@ namespace Data_Mediator
 				connSec.Close();
 			}
 
-			string str = string.Format("server={0}; user id={1}; password={2}; database=; port={3}; pooling=false", server, user, passwd, port);
+			string connStr = string.Format("server={0}; user id={1}; password={2}; database=; port={3}; pooling=false", server, user, passwd, port);
 
 			try
 			{
-				connPri = new MySqlConnection(str);
-				connSec = new MySqlConnection(str);
+				connPri = new MySqlConnection(connStr);
+				connSec = new MySqlConnection(connStr);
 				connPri.Open();
 				connSec.Open();
 			}
@@ -792,12 +792,12 @@ namespace Data_Mediator
 			return ((FilterColumnItem)_dbSetting.columnFilter[i]).isIncluded;
 		}
 
-		public bool FillDirect(string how, bool primary)
+		public bool FillDirect(string sqlCmd, bool primary)
 		{
-			return FillDirect(how, primary, true);
+			return FillDirect(sqlCmd, primary, true);
 		}
 
-		public bool FillDirect(string how, bool primary, bool fullReset)
+		public bool FillDirect(string sqlCmd, bool primary, bool fullReset)
 		{
 			if (primary)
 			{
@@ -806,12 +806,12 @@ namespace Data_Mediator
 				else
 					this.dtPri = new DataTable();
 
-				da = new MySqlDataAdapter(how, connPri);
+				da = new MySqlDataAdapter(sqlCmd, connPri);
 			}
 			else
 			{
 				this.dtSec = new DataTable();
-				da = new MySqlDataAdapter(how, connSec);
+				da = new MySqlDataAdapter(sqlCmd, connSec);
 			}
 
 			cb = new MySqlCommandBuilder(da);
@@ -1114,7 +1114,7 @@ namespace Data_Mediator
 
 				for (int x = 0; x < advDataInfo.dim; x++)
 				{
-					int nofAmbiguities = 0;
+					int nofTargetsFound = 0;
 					int suffix = 1;
 					string unambNameSuffix = "";
 					for (int ind = 0; ind < dtSec.Rows.Count; ind++)
@@ -1136,7 +1136,7 @@ namespace Data_Mediator
 								
 							if (y == this._dbSetting.constantColumns.Count)
 							{
-								if (nofAmbiguities == 0)
+								if (nofTargetsFound == 0)
 								{	// We need to check that the unique parameter name is indeed unique
 									while (columnNames.Contains(dtSec.Rows[ind][((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).targetPrmNameCol].ToString() +
 									                            (((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).targetAddPrmInfoCol != "" ? " [" + dtSec.Rows[ind][((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).targetAddPrmInfoCol].ToString() + "]" : "") + unambNameSuffix))
@@ -1148,19 +1148,19 @@ namespace Data_Mediator
 									                (((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).targetAddPrmInfoCol != "" ? " [" + dtSec.Rows[ind][((EffectiveColumnItem)_dbSetting.effectiveColumns[0]).targetAddPrmInfoCol].ToString() + "]" : "") + unambNameSuffix);
 								}
 
-								nofAmbiguities++;
+								nofTargetsFound++;
 								unambNameSuffix = "";
 								suffix = 1;
 							}
 						}
 					}
 
-					if (nofAmbiguities > 1)
+					if (nofTargetsFound > 1)
 					{	// Ambiguous naming results in a warning
-						numOfAmbiguities += nofAmbiguities - 1;
+						numOfAmbiguities += nofTargetsFound - 1;
 						columnNames[columnNames.Count - 1] = columnNames[columnNames.Count - 1] + "_AMBIGUOUS";
 					}
-					else if (nofAmbiguities == 0)
+					else if (nofTargetsFound == 0)
 					{	// Target parameter names were not found, use placeholder
 						columnNames.Add("<Not found_" + (x + 1) + ">");
 						numOfNotFound++;
@@ -1201,8 +1201,8 @@ namespace Data_Mediator
 
 		public bool BuildAdvancedDataInfo()
 		{
-			int i, j, c, indexCursor, dataRowCursor;
-			c = indexCursor = dataRowCursor = 0;
+			int i, j, nofOverlaps, indexCursor, dataRowCursor;
+			nofOverlaps = indexCursor = dataRowCursor = 0;
 
 			ArrayList tempIndexStr = new ArrayList();
 
@@ -1293,7 +1293,7 @@ namespace Data_Mediator
 						else if (advDataInfo.indexMapping.Contains(dtPri.Rows[i][mergeIndexCol].ToString()))
 						{
 							if (tempIndexStr.Contains(dtPri.Rows[i][mergeIndexCol].ToString()))
-								c++;
+								nofOverlaps++;
 							else if (tempIndexStr.Count < maxDataDim)
 								tempIndexStr.Add(dtPri.Rows[i][mergeIndexCol].ToString());
 						}
@@ -1352,7 +1352,7 @@ namespace Data_Mediator
 								}
 								else
 								{
-									c++; // Count ambiguities
+									nofOverlaps++; // Count ambiguities
 
 									if (_dbSetting.rowFormation == AdvOpRowFormation.MaximizeWithoutJoin)
 									{
@@ -1421,9 +1421,9 @@ namespace Data_Mediator
 					AddRowMapping(tempIndexStr.Count, maxDataDim, overlapIndex);
 			}
 
-			if (c > 0)
+			if (nofOverlaps > 0)
 			{
-				this.opStatus += "--WARNING: " + c + " overlapping data dependencies found. Join arithmetics handler not implemented.\r\n";
+				this.opStatus += "--WARNING: " + nofOverlaps + " overlapping data dependencies found. Join arithmetics handler not implemented.\r\n";
 			}
 
 			if (mergeIndexCol != "")
@@ -1436,25 +1436,25 @@ namespace Data_Mediator
 			return true;
 		}
 
-		private void AddRowMapping(int nofOverlaps, int maxDataDim, int dataRowCursor)
+		private void AddRowMapping(int nofComponents, int maxDataDim, int firstRow)
 		{
-			if (nofOverlaps == 0)
+			if (nofComponents == 0)
 			{
 				if (_dbSetting.filterEmptyRows == false)
-					advDataInfo.rowMapping.Add(dataRowCursor);
+					advDataInfo.rowMapping.Add(firstRow);
 
 				advDataInfo.nofEmptyRows++;
 			}
-			else if (nofOverlaps < maxDataDim)
+			else if (nofComponents < maxDataDim)
 			{
 				if (_dbSetting.filterIncompleteRows == false)
-					advDataInfo.rowMapping.Add(dataRowCursor);
+					advDataInfo.rowMapping.Add(firstRow);
 
 				advDataInfo.nofIncompleteRows++;
 			}
 			else
 			{
-				advDataInfo.rowMapping.Add(dataRowCursor);
+				advDataInfo.rowMapping.Add(firstRow);
 			}
 
 			advDataInfo.rowCount++;
