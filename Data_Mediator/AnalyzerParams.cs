@@ -973,9 +973,7 @@ namespace Data_Mediator
         // Deep copy, implements interface
         public object Clone()
         {
-            DbSetting tmp = new DbSetting();
-
-            tmp = ShallowCopy();
+            DbSetting tmp = ShallowCopy();
             tmp.columnFilter = new System.Collections.ArrayList();
             foreach (FilterColumnItem item in columnFilter)
                 tmp.AddFilterColumn(item.name, item.isIncluded);
