@@ -148,23 +148,22 @@ namespace Data_Mediator
         // This function checks if substring matches str (all indices start from 0)
         private bool CheckMatch(string str, int index)
         {
-            int i, len;
-            int s, e, count;
+            int subSpec;
+            int textLength, found, count;
             Char type = ' ';    // '*' '?' 'e' or ' ' for none
 
-            i = index;
-            for (len = count = 0; len < MaxNofSubSpecs; len++)
+            for (subSpec = count = 0; subSpec < MaxNofSubSpecs; subSpec++)
             {
-                if (match[i][len] != null && match[i][len].Length > 0)
+                if (match[index][subSpec] != null && match[index][subSpec].Length > 0)
                 {
-                    s = match[i][len].Length - 1;
-                    switch (match[i][len][0])
+                    textLength = match[index][subSpec].Length - 1;
+                    switch (match[index][subSpec][0])
                     {
                         case '*':
                             if (count >= str.Length) return false;
-                            if (s > 0) type = 'e'; else type = '*';
-                            if ((e = str.Substring(count).IndexOf(match[i][len].Substring(1))) < 0) return false;
-                            else count += e + s;
+                            if (textLength > 0) type = 'e'; else type = '*';
+                            if ((found = str.Substring(count).IndexOf(match[index][subSpec].Substring(1))) < 0) return false;
+                            else count += found + textLength;
                             break;
                         case '?':
                             type = '?';
@@ -172,13 +171,13 @@ namespace Data_Mediator
                             break;
                         case 'e':	// _.*_X__
                             type = 'e';
-                            if (count >= str.Length || str.Length - count < s) return false;
-                            if (str.Substring(count, s).IndexOf(match[i][len].Substring(1)) < 0)
+                            if (count >= str.Length || str.Length - count < textLength) return false;
+                            if (str.Substring(count, textLength).IndexOf(match[index][subSpec].Substring(1)) < 0)
                             {
                                 count++;
-                                len = -1; type = ' ';
+                                subSpec = -1; type = ' ';
                             }
-                            else count += s;
+                            else count += textLength;
                             break;
                     }
                 }
@@ -186,7 +185,7 @@ namespace Data_Mediator
                 {
                     if (count < str.Length && type != '*')
                     {
-                        len = -1; type = ' ';
+                        subSpec = -1; type = ' ';
                     }
                     else
                         return true; // end of string to be matched
@@ -221,7 +220,7 @@ namespace Data_Mediator
             string str = "";
             bool strActive = false;
             bool quotes = false;
-            int nofRightParentheses = 0;
+            int nofOpenParentheses = 0;
 
             for (int i = 0; i < regExp.Length; i++)
             {
@@ -303,7 +302,7 @@ namespace Data_Mediator
                         if (!strActive)
                         {
                             tokenFlow += regExp[i];
-                            nofRightParentheses++;
+                            nofOpenParentheses++;
                         }
                         else
                             str += regExp[i];
@@ -320,7 +319,7 @@ namespace Data_Mediator
                         if (!strActive)
                         {
                             tokenFlow += regExp[i];
-                            nofRightParentheses--;
+                            nofOpenParentheses--;
                         }
                         break;
                     case '"':
@@ -372,7 +371,7 @@ namespace Data_Mediator
             else if (strActive)
                 extractedParseStrings.Add(str);
 
-            if (nofRightParentheses != 0)
+            if (nofOpenParentheses != 0)
             {
                 System.Windows.Forms.MessageBox.Show("Reg exp processor: Tokenizer failure. " +
                     "The number of opening and closing parentheses must be the same.", "Error",
