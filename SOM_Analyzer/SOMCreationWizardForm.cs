@@ -420,7 +420,7 @@ namespace SOM_Analyzer
 							_somParams.InsertIntoTrainSet(0);
 							break;
 					}
-					// Preset acceptance at least to AcceptanceInfo level (this is where all maps can be saved!)
+					// Preset acceptance at least to InitAndTrain level (this is where all maps can be saved!)
 					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual &&
 						_somParams.uiParams.accLevel < AcceptanceLevel.InitAndTrain)
 					{
@@ -455,7 +455,7 @@ namespace SOM_Analyzer
 								(cbSkipPrepNoneIter.Checked == true ? 200 : 300);
 							break;
 					}
-					// Preset acceptance at least to AcceptanceSqErr1 level (this is where all maps are accepted without saving!)
+					// Preset acceptance at least to Acceptance level (this is where all maps are accepted without saving!)
 					if (_somParams.appParams.somCreationAbstractionLevel != AbstractionLevel.Manual &&
 						_somParams.uiParams.accLevel < AcceptanceLevel.Acceptance)
 					{
