@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using MySql.Data.MySqlClient;
 using Data_Mediator;
-using SOM_Analyzer;
 using SOM_Visualizer;
-
-using SOM_Analyzer;
 
 namespace SOM_Analyzer
 {

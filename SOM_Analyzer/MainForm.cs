@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
-using SOM_Iface = SOM_Interface_Managed;
 
 namespace SOM_Analyzer
 {
@@ -15,7 +14,7 @@ namespace SOM_Analyzer
     public partial class MainForm : Form
     {
         private Data_Mediator.AppParameters appParams;
-        private SOM_Iface.SOMInterface somIf;
+        private SOM_Interface_Managed.SOMInterface somIf;
 
         private bool togglePrmLevels;
         private bool toggleMaximizeVisArea;
@@ -34,7 +33,7 @@ namespace SOM_Analyzer
         public MainForm()
         {
             appParams = new Data_Mediator.AppParameters();
-            somIf = new SOM_Iface.SOMInterface();
+            somIf = new SOM_Interface_Managed.SOMInterface();
 
             togglePrmLevels = true;
             toggleMaximizeVisArea = true;
