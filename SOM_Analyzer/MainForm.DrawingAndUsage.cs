@@ -310,9 +310,6 @@ namespace SOM_Analyzer
                         somParams.uiParams.sampDataFound = true;
 
                         usageData.UpdateOnlineFetchCriteria();
-                        int allColumns = usageData.ColumnCount;
-                        string dimFilter = "";
-                        dimFilter = dimFilter.PadLeft(allColumns, '1');
                         int j, k;
                         float[] somData = new float[usageData.ColumnCount];
                         for (j = k = 0; j < usageData.ColumnCount; j++)
@@ -595,7 +592,7 @@ namespace SOM_Analyzer
             labelClustersToolStripMenuItem.Visible = visItem.type == VisType.ClusterDetection;
             deleteVisualizationToolStripMenuItem.Visible = visItem.type == VisType.ClusterDetection;
             toolStripOpSeparator.Visible = visItem.type == VisType.PrmLevel || visItem.type == VisType.BmuHistogram || visItem.type == VisType.ClusterDetection;
-            showGridToolStripMenuItem.Enabled = visItem.type != VisType.Umatrix || !((VisItem)visItem).showNeuronJoints;
+            showGridToolStripMenuItem.Enabled = visItem.type != VisType.Umatrix || !visItem.showNeuronJoints;
 
             showTrajectoryToolStripMenuItem.Checked = visItem.showTrajectory;
             showNeuronJointsToolStripMenuItem.Visible = visItem.type == VisType.Umatrix;

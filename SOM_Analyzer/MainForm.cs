@@ -147,8 +147,7 @@ namespace SOM_Analyzer
             Data_Mediator.AbstractionLevel accLev = appParams.somCreationAbstractionLevel;
             if (somParams != null)
             {
-                Data_Mediator.AppParameters tmpAppParams = somParams.appParams;
-                accLev = tmpAppParams.somCreationAbstractionLevel;
+                accLev = somParams.appParams.somCreationAbstractionLevel;
             }
             switch (accLev)
             {
@@ -244,8 +243,7 @@ namespace SOM_Analyzer
         {
             somParams = new Data_Mediator.SOMParameters();
             UpdateMenuAndToolBar();
-            Data_Mediator.AppParameters tmpAppParams = appParams.ShallowCopy();
-            somParams.appParams = tmpAppParams;
+            somParams.appParams = appParams.ShallowCopy();
             somProcess = new SOMCreationWizardForm(ref somParams, ref somIf, -1);
             somProcess.Owner = this;
             toolStripStatusLabel.Text = "New SOM configuration created";
