@@ -555,9 +555,9 @@ namespace SOM_Analyzer
                 }
                 // Visualize the slice
                 int k = 0, j = 0;
-                foreach (VisItem visType in somParams.uiParams.visualizations)
+                foreach (VisItem cur in somParams.uiParams.visualizations)
                 {
-                    if (visType.isChecked || visType.isSelected)
+                    if (cur.isChecked || cur.isSelected)
                         if (j++ == selSlice)
                             break;
                     k++;
@@ -635,13 +635,13 @@ namespace SOM_Analyzer
         {
             somParams.uiParams.importedPrmLevelLabels.Clear();
             int j = 0;
-            int ii = 0;
+            int prmNumber = 0;
             for (j = 0; j < somParams.trainParams.dbSetting.columnFilter.Count; j++)
             {
                 if (somParams.uiParams.dataSourceDb && ((FilterColumnItem)somParams.trainParams.dbSetting.columnFilter[j]).isIncluded)
                 {
                     if (somParams.trainParams.dbSetting.importColumnNames)
-                        somParams.uiParams.AddImportedPrmLevel("P" + (++ii) + ": " + 
+                        somParams.uiParams.AddImportedPrmLevel("P" + (++prmNumber) + ": " + 
                                         ((FilterColumnItem)somParams.trainParams.dbSetting.columnFilter[j]).name);
                 }
             }

@@ -523,11 +523,11 @@ namespace SOM_Analyzer
                 if (somParams.uiParams.isPrmLevLabelEdited && somParams.uiParams.visualizations.Count > 0) // Check if there are any custom parameter level labels to restore to the list
                 {
                     somParams.uiParams.prmLevelLabels.Clear();
-                    foreach (Data_Mediator.VisItem tmp in somParams.uiParams.visualizations)
+                    foreach (Data_Mediator.VisItem visItem in somParams.uiParams.visualizations)
                     {
-                        if (tmp.type == Data_Mediator.VisType.PrmLevel)
+                        if (visItem.type == Data_Mediator.VisType.PrmLevel)
                         {
-                            somParams.uiParams.prmLevelLabels.Add(tmp.name);
+                            somParams.uiParams.prmLevelLabels.Add(visItem.name);
                         }
                     }
                 }
@@ -610,9 +610,9 @@ namespace SOM_Analyzer
                 if (useOldLabels)
                 {
                     somParams.uiParams.prmLevelLabels.Clear();
-                    foreach (String tmp in somParams.uiParams.importedPrmLevelLabels)
+                    foreach (String label in somParams.uiParams.importedPrmLevelLabels)
                     {
-                        somParams.uiParams.prmLevelLabels.Add(tmp);
+                        somParams.uiParams.prmLevelLabels.Add(label);
                     }
                     somParams.uiParams.isPrmLevLabelEdited = false;
                 }
@@ -655,26 +655,26 @@ namespace SOM_Analyzer
             lvNeuronData.BeginUpdate();
             lvSampledData.BeginUpdate();
             int nameIndex = 0;
-            foreach (Data_Mediator.VisItem vis in somParams.uiParams.visualizations)
+            foreach (Data_Mediator.VisItem visItem in somParams.uiParams.visualizations)
             {
-                clbVisualizations.Items.Add(vis.name, vis.isChecked);
-                if (vis.type == Data_Mediator.VisType.PrmLevel)
+                clbVisualizations.Items.Add(visItem.name, visItem.isChecked);
+                if (visItem.type == Data_Mediator.VisType.PrmLevel)
                 {
                     if (lvNeuronData.Items.Count <= nameIndex)
                     {
                         lvNeuronData.Items.Add("");
                         lvNeuronData.Items[nameIndex].SubItems.Add("");
                     }
-                    lvNeuronData.Items[nameIndex].Text = vis.name;
+                    lvNeuronData.Items[nameIndex].Text = visItem.name;
                     if (lvSampledData.Items.Count <= nameIndex)
                     {
                         lvSampledData.Items.Add("");
                         lvSampledData.Items[nameIndex].SubItems.Add("");
                     }
-                    lvSampledData.Items[nameIndex].Text = vis.name;
+                    lvSampledData.Items[nameIndex].Text = visItem.name;
                     ++nameIndex;
                 }
-                if (vis.isSelected)
+                if (visItem.isSelected)
                     clbVisualizations.SelectedItem = clbVisualizations.Items[clbVisualizations.Items.Count - 1];
             }
             lvSampledData.EndUpdate();
