@@ -49,9 +49,8 @@ namespace SOM_Analyzer
                 lvDataVector.Items[prevCompInEdit].SubItems[1].Text = tbEditComp.Text;
             prevCompInEdit = compInEdit;
 
-            Rectangle rect = new Rectangle();
-            rect = lvDataVector.TopItem.Bounds;
-            int tmpBottom;
+            Rectangle rect = lvDataVector.TopItem.Bounds;
+            int bottomOffset;
 
             rect.X += (lvDataVector.Columns[0].Width +
                         lvDataVector.Margin.Left);
@@ -74,17 +73,17 @@ namespace SOM_Analyzer
             }
             else
             {
-                tmpBottom = 1;
+                bottomOffset = 1;
                 if (lvDataVector.SelectedIndices[0] == 0)
                 {
-                    tmpBottom = 0;
+                    bottomOffset = 0;
                 }
 
                 if (lvDataVector.SelectedIndices[0] >= lvDataVector.TopItem.Index +
                                                 ((lvDataVector.ClientSize.Height - lvDataVector.TopItem.Bounds.Top) /
                                                  lvDataVector.TopItem.Bounds.Height))
                 {
-                    lvDataVector.Items[(lvDataVector.TopItem.Index - tmpBottom) +
+                    lvDataVector.Items[(lvDataVector.TopItem.Index - bottomOffset) +
                                        ((lvDataVector.ClientSize.Height - lvDataVector.TopItem.Bounds.Top) /
                                         lvDataVector.TopItem.Bounds.Height)].Selected = true;
                 }
@@ -148,13 +147,13 @@ namespace SOM_Analyzer
 
         private void tbEditComp_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 38)
+            if (e.KeyValue == (int)Keys.Up)
             {
                 if (compInEdit > 0)
                     lvDataVector.Items[--compInEdit].Selected = true;
                 e.Handled = true;
             }
-            else if (e.KeyValue == 40)
+            else if (e.KeyValue == (int)Keys.Down)
             {
                 if (compInEdit < lvDataVector.Items.Count - 1)
                     lvDataVector.Items[++compInEdit].Selected = true;
@@ -183,7 +182,6 @@ namespace SOM_Analyzer
 
         private void btExecute_Click(object sender, EventArgs e)
         {
-            double tmpVal;
             int nullCount = 0, i = 0;
             double[] dataVectorIn = new double[_somParams.uiParams.findBMUDataVector.Length];
             string[] BMUStrVal;
