@@ -36,10 +36,10 @@ namespace SOM_Analyzer
         private CheckBox cbClearBMUHits;
         private CheckBox cbProcessAllOfflineData;
 
-        int somDimension;   // private
-        SOMParameters _somParams;   // private
-        DbBrowserForm dbForm;   // private
-        DbHandler _usageData;   // private
+        private int somDimension;
+        private SOMParameters _somParams;
+        private DbBrowserForm dbForm;
+        private DbHandler _usageData;
 
         protected override void Dispose(bool disposing)
         {
@@ -122,7 +122,7 @@ namespace SOM_Analyzer
             this.cbProcessAllOfflineData.Location = new System.Drawing.Point(50, 199);
             this.cbProcessAllOfflineData.Name = "cbProcessAllOfflineData";
             this.cbProcessAllOfflineData.Size = new System.Drawing.Size(193, 17);
-            this.cbProcessAllOfflineData.TabIndex = 0x0C;
+            this.cbProcessAllOfflineData.TabIndex = 12;
             this.cbProcessAllOfflineData.Text = "Process all offline data after loading";
             this.cbProcessAllOfflineData.UseVisualStyleBackColor = true;
             // 
@@ -149,7 +149,7 @@ namespace SOM_Analyzer
             this.label1.Location = new System.Drawing.Point(228, 178);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(47, 13);
-            this.label1.TabIndex = 0x16;
+            this.label1.TabIndex = 22;
             this.label1.Text = "seconds";
             // 
             // nudOfflineSampInt
@@ -200,7 +200,7 @@ namespace SOM_Analyzer
             this.lbOfflineSampIntDescr.Location = new System.Drawing.Point(47, 178);
             this.lbOfflineSampIntDescr.Name = "lbOfflineSampIntDescr";
             this.lbOfflineSampIntDescr.Size = new System.Drawing.Size(90, 13);
-            this.lbOfflineSampIntDescr.TabIndex = 0x12;
+            this.lbOfflineSampIntDescr.TabIndex = 18;
             this.lbOfflineSampIntDescr.Text = "Sampling interval:";
             // 
             // label3
