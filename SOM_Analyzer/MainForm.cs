@@ -199,9 +199,9 @@ namespace SOM_Analyzer
             saveToolStripButton.Enabled = somParams != null;
             // Enable/disable SOM properties menu.
             dataSelectionToolStripMenuItem.Enabled = somParams != null;
-            somParamsToolStripMenuItem.Enabled = somParams != null && (int)somParams.uiParams.accLevel >= 1;
-            somAcceptanceToolStripMenuItem.Enabled = somParams != null && (int)somParams.uiParams.accLevel >= 2;
-            somIteratorToolStripMenuItem.Enabled = somParams != null && (int)somParams.uiParams.accLevel >= 3;
+            somParamsToolStripMenuItem.Enabled = somParams != null && somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.DataSelection;
+            somAcceptanceToolStripMenuItem.Enabled = somParams != null && somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.InitAndTrain;
+            somIteratorToolStripMenuItem.Enabled = somParams != null && somParams.uiParams.accLevel >= Data_Mediator.AcceptanceLevel.Acceptance;
             sOMInfoToolStripMenuItem.Enabled = somParams != null && somParams.iterParams.somSourceIndex >= 0;
             showAllParameterLevelsToolStripMenuItem.Enabled = toggleShowVisualizationNamesToolStripMenuItem.Enabled = toggleMaximizeSelectedVisualizationToolStripMenuItem.Enabled = somParams != null;
             // Enable the tabs only if SOM is created
