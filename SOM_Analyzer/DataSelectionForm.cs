@@ -416,7 +416,7 @@ namespace SOM_Analyzer
             Cursor.Current = Cursors.Default;
         }
 
-        private void cbEnableUIUpdate_CheckedChanged(object sender, System.EventArgs e)
+        private void cbLimitDataUpdate_CheckedChanged(object sender, System.EventArgs e)
         {
             if ( cbLimitDataUpdate.Checked == true )
                 pastUIUpdate = 0;
@@ -592,7 +592,7 @@ namespace SOM_Analyzer
             this.cbLimitDataUpdate.TabIndex = 29;
             this.cbLimitDataUpdate.Text = "Limit data view update to 1000 items";
             this.cbLimitDataUpdate.UseVisualStyleBackColor = true;
-            this.cbLimitDataUpdate.CheckedChanged += new System.EventHandler(this.cbEnableUIUpdate_CheckedChanged);
+            this.cbLimitDataUpdate.CheckedChanged += new System.EventHandler(this.cbLimitDataUpdate_CheckedChanged);
             // 
             // cbNot
             // 

@@ -403,7 +403,7 @@ namespace SOM_Analyzer {
 			tbStartRow.Size = new System.Drawing.Size(69, 20);
 			tbStartRow.TabIndex = 7;
 			tbStartRow.Text = "First";
-			tbStartRow.Enter += new System.EventHandler(tbFirstRow_Enter);
+			tbStartRow.Enter += new System.EventHandler(tbStartRow_Enter);
 			tbStartRow.Leave += new System.EventHandler(tbStartRow_Leave);
 			// 
 			// label20
@@ -2223,7 +2223,7 @@ namespace SOM_Analyzer {
 				MessageBox.Show("Sorry, not implemented!");
 		}
 
-		private void tbFirstRow_Enter(object sender, System.EventArgs e)
+		private void tbStartRow_Enter(object sender, System.EventArgs e)
 		{
 			if(tbStartRow.Text == "First")
 				tbStartRow.Text = "";
