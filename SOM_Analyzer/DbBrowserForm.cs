@@ -112,8 +112,7 @@ namespace SOM_Analyzer {
                     previewData.Rows.Add(row2Add);
                 }
 
-                DataView gridView = new DataView(previewData);
-                dataGrid.DataSource = gridView;
+                dataGrid.DataSource = new DataView(previewData);
 
                 lbTotalNofDataVectors.Text = _dbHandler.RowCount + " data rows found (" +
                                                 previewData.Rows.Count + " in preview) with dimension " + _dbHandler.ColumnCount;
@@ -142,9 +141,7 @@ namespace SOM_Analyzer {
 
             if (_dbHandler.RowCount > 0 && cbDbList.SelectedIndex >= 0) {
 
-                string f = "{5} data vectors (dim {6}); DbServer={0}; UserId={1}; Db={2}; Table={3}; SqlCmdUsed={4}";
-
-                string dbConnectionString = String.Format(f,
+                string dbConnectionString = String.Format("{5} data vectors (dim {6}); DbServer={0}; UserId={1}; Db={2}; Table={3}; SqlCmdUsed={4}",
                                             (_dbHandler._dbSetting.dbServer == "") ? "local" : _dbHandler._dbSetting.dbServer,
                                             _dbHandler._dbSetting.userId,
                                             _dbHandler._dbSetting.dbName,
@@ -383,11 +380,11 @@ namespace SOM_Analyzer {
         }
 
         public void AdvancedOperationsActive(bool isSet) {
-            lbAdvActive.Visible = (isSet) ? true : false;
+            lbAdvActive.Visible = isSet;
         }
 
         public void SqlActive() {
-            lbSqlActive.Visible = (_dbHandler.IsUserSqlExecuted) ? true : false;
+            lbSqlActive.Visible = _dbHandler.IsUserSqlExecuted;
         }
 
         # region InitializeComponents

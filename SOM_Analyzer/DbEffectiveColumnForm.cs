@@ -538,8 +538,7 @@ namespace SOM_Analyzer
         {
             Cursor.Current = Cursors.WaitCursor;
             _dbHandler.FillDirect("SELECT * FROM `" + cbTableList.SelectedItem.ToString().Replace("`", "``") + "`", false);
-            DataView dataViewSec = new DataView(_dbHandler.DtSec);
-            dataGridDependency.DataSource = dataViewSec;
+            dataGridDependency.DataSource = new DataView(_dbHandler.DtSec);
             lbTotalNofDataVectors.Text = _dbHandler.DtSec.Rows.Count + " data rows found with dimension " + _dbHandler.DtSec.Columns.Count;
             Cursor.Current = Cursors.Default;
 

@@ -1590,8 +1590,7 @@ namespace SOM_Analyzer {
 					rRow[c] = _dbHandler.Get(r, c);
 				previewData.Rows.Add(rRow);
 			}
-			DataView dpVew = new DataView(previewData);
-			dataGridPrev.DataSource = dpVew;
+			dataGridPrev.DataSource = new DataView(previewData);
 			Cursor.Current = Cursors.Default;
 		}
 
@@ -2054,8 +2053,7 @@ namespace SOM_Analyzer {
 				else
 					_dbHandler.Load();
 			}
-			DataView dpVew = new DataView(_dbHandler.DtPri);
-			dataGridPri.DataSource = dpVew;
+			dataGridPri.DataSource = new DataView(_dbHandler.DtPri);
 			if(_dbHandler.IsAdvProcEnabled) {
 				bool removedUnallowedDd = false;
 				if(_dbHandler._dbSetting.uniqueColumns.Count == 0) {//not a total solution but a remedy that can be used to hide some problematic cases
