@@ -318,8 +318,8 @@ namespace SOM_Analyzer
         private void RefreshSourceData()
         {
             string parameterName;
-            int c = 0;
-            int d = 0;
+            int nofShown = 0;
+            int nofItems = 0;
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -331,18 +331,18 @@ namespace SOM_Analyzer
             _dbHandler.GetParameterName( true );
             while ( (parameterName = _dbHandler.GetParameterName( false )) != "" )
             {
-                d++;
-                if ( cbLimitDataUpdate.Checked == false || d <= DataViewUpdateLimit )
+                nofItems++;
+                if ( cbLimitDataUpdate.Checked == false || nofItems <= DataViewUpdateLimit )
                 {
-                    c++;
+                    nofShown++;
                     tvSourceData.Nodes[0].Nodes.Add( parameterName );
                 }
             }
 
-            if ( cbLimitDataUpdate.Checked == false || d <= DataViewUpdateLimit )
-                tvSourceData.Nodes[0].Text = "Source data (" + d + " items)";
+            if ( cbLimitDataUpdate.Checked == false || nofItems <= DataViewUpdateLimit )
+                tvSourceData.Nodes[0].Text = "Source data (" + nofItems + " items)";
             else
-                tvSourceData.Nodes[0].Text = "Source data (" + c + " / " + d + " items)";
+                tvSourceData.Nodes[0].Text = "Source data (" + nofShown + " / " + nofItems + " items)";
 
             tvSourceData.Nodes[0].Expand();
             tvSourceData.EndUpdate();
@@ -353,8 +353,8 @@ namespace SOM_Analyzer
         {
             bool updateAllItems = true;
             string parameterName;
-            int c = 0;
-            int d = 0;
+            int nofShown = 0;
+            int nofItems = 0;
 
             if ( tvTargetData.Nodes.Count > 0 )
                 tvTargetData.Nodes[0].Remove();
@@ -394,22 +394,22 @@ namespace SOM_Analyzer
             {
                 if ( regExpProc.CheckMatch( parameterName ) )
                 {
-                    d++;
-                    if ( updateAllItems == true || d <= DataViewUpdateLimit )
+                    nofItems++;
+                    if ( updateAllItems == true || nofItems <= DataViewUpdateLimit )
                     {
-                        c++;
+                        nofShown++;
                         tvTargetData.Nodes[0].Nodes.Add( parameterName );
                     }
                 }
             }
 
-            if ( updateAllItems == true || d <= DataViewUpdateLimit )
+            if ( updateAllItems == true || nofItems <= DataViewUpdateLimit )
             {
-                tvTargetData.Nodes[0].Text = "Selected data (" + c + " items)";
+                tvTargetData.Nodes[0].Text = "Selected data (" + nofShown + " items)";
                 pastUIUpdate = 0;
             }
             else
-                tvTargetData.Nodes[0].Text = "Selected data (" + c + " / " + d + " items)";
+                tvTargetData.Nodes[0].Text = "Selected data (" + nofShown + " / " + nofItems + " items)";
 
             tvTargetData.Nodes[0].Expand();
             tvTargetData.EndUpdate();
