@@ -84,6 +84,10 @@ namespace SOM_Analyzer.Tests
         // Types the file name into the file dialog and clicks Save or Open
         public MainFormUser Chooses(string file)
         {
+            // Mono's file dialog opens in the folder it used last, which an earlier run may have removed
+            Type config = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+            if (config != null)
+                config.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(file) });
             answers.Enqueue(d =>
             {
                 object dialog = Get<CommonDialog>(d, "owner");
