@@ -33,8 +33,6 @@ namespace SOM_Analyzer
                     this.Height = 77;
                 else this.Height = 105;
             }
-
-            InitializeBackgoundWorker();
         }
 
         public void SetToMarquee()
@@ -67,13 +65,6 @@ namespace SOM_Analyzer
             SetTask(TaskId.InitTestingProc);
         }
 
-     
-        private void InitializeBackgoundWorker()
-        {
-            backgroundWorker.DoWork += new DoWorkEventHandler(backgroundWorker_DoWork);
-            backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker_RunWorkerCompleted);
-            backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker_ProgressChanged);
-        }
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
